@@ -1,0 +1,832 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Pnouci.My;
+using System.Runtime.CompilerServices;
+
+namespace Pnouci
+{
+    public partial class Form1 : Form
+    {
+        private ToolTip ToolTip1_Placeholder_Unused_Guard;
+
+        internal virtual ToolTip ToolTip1
+        {
+            get
+            {
+                return _ToolTip1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _ToolTip1 = value;
+            }
+        }
+
+        internal virtual ColumnHeader ColumnHeader3
+        {
+            get
+            {
+                return _ColumnHeader3;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _ColumnHeader3 = value;
+            }
+        }
+
+        internal virtual ColumnHeader ColumnHeader11
+        {
+            get
+            {
+                return _ColumnHeader11;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _ColumnHeader11 = value;
+            }
+        }
+
+        internal virtual ColumnHeader ColumnHeader12
+        {
+            get
+            {
+                return _ColumnHeader12;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _ColumnHeader12 = value;
+            }
+        }
+
+        private TextBox _TextBox30;
+
+        internal virtual TextBox TextBox30
+        {
+            get
+            {
+                return _TextBox30;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox30 = value;
+            }
+        }
+
+        internal virtual GroupBox GroupBox4
+        {
+            get
+            {
+                return _GroupBox4;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _GroupBox4 = value;
+            }
+        }
+
+        internal virtual ComboBox ComboBox14
+        {
+            get
+            {
+                return _ComboBox14;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                // Unhooks the handler from the old control before hooking it to the new one.
+                // Without this, replacing the control would leave the old one raising the event,
+                // or attach the handler twice.
+                EventHandler handler = ComboBox14_SelectedIndexChanged;
+                var withBlock = _ComboBox14;
+                if (withBlock != null)
+                    withBlock.SelectedIndexChanged -= handler;
+                _ComboBox14 = value;
+                withBlock = _ComboBox14;
+                if (withBlock != null)
+                    withBlock.SelectedIndexChanged += handler;
+            }
+        }
+
+        internal virtual Label Label44
+        {
+            get
+            {
+                return _Label44;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label44 = value;
+            }
+        }
+
+        internal virtual Label Label43
+        {
+            get
+            {
+                return _Label43;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label43 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox37
+        {
+            get
+            {
+                return _TextBox37;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox37 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox32
+        {
+            get
+            {
+                return _TextBox32;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox32 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox31
+        {
+            get
+            {
+                return _TextBox31;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox31 = value;
+            }
+        }
+
+        internal virtual Label Label23
+        {
+            get
+            {
+                return _Label23;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label23 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox28
+        {
+            get
+            {
+                return _TextBox28;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox28 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox27
+        {
+            get
+            {
+                return _TextBox27;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox27 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox26
+        {
+            get
+            {
+                return _TextBox26;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox26 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox25
+        {
+            get
+            {
+                return _TextBox25;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox25 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox24
+        {
+            get
+            {
+                return _TextBox24;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox24 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox23
+        {
+            get
+            {
+                return _TextBox23;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox23 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox22
+        {
+            get
+            {
+                return _TextBox22;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox22 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox20
+        {
+            get
+            {
+                return _TextBox20;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox20 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox19
+        {
+            get
+            {
+                return _TextBox19;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox19 = value;
+            }
+        }
+
+        internal virtual TextBox TextBox18
+        {
+            get
+            {
+                return _TextBox18;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _TextBox18 = value;
+            }
+        }
+
+        internal virtual Label Label22
+        {
+            get
+            {
+                return _Label22;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label22 = value;
+            }
+        }
+
+        internal virtual Label Label46
+        {
+            get
+            {
+                return _Label46;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label46 = value;
+            }
+        }
+
+        internal virtual Label Label21
+        {
+            get
+            {
+                return _Label21;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _Label21 = value;
+            }
+        }
+
+        internal virtual ComboBox ComboBox13
+        {
+            get
+            {
+                return _ComboBox13;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                // Same rewiring as for ComboBox14. The handler stays attached only to the control
+                // currently assigned.
+                EventHandler handler = ComboBox13_SelectedIndexChanged;
+                var withBlock = _ComboBox13;
+                if (withBlock != null)
+                    withBlock.SelectedIndexChanged -= handler;
+                _ComboBox13 = value;
+                withBlock = _ComboBox13;
+                if (withBlock != null)
+                    withBlock.SelectedIndexChanged += handler;
+            }
+        }
+
+        internal virtual SaveFileDialog SaveFileDialog2
+        {
+            get
+            {
+                return _SaveFileDialog2;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            set
+            {
+                _SaveFileDialog2 = value;
+            }
+        }
+
+        private void Form1_Load(object sender, System.EventArgs e)
+        {
+            ComboBox2.Enabled = true;
+        }
+
+        private void ComboBox2_MouseHover(object sender, EventArgs e)
+        {
+            // The list loads only while nothing is selected, so it does not reset an existing
+            // choice. Clearing first prevents duplicate entries on every hover.
+            if (ComboBox2.SelectedIndex == -1)
+            {
+                ComboBox2.Items.Clear();
+                ComboBox2.Text = "";
+                string radek1 = "";
+                radek1 = @"PN\Seznam1.csv";
+                // The relative path resolves against the current directory. Button6_Click restores
+                // that directory after saving for this reason.
+                StreamReader cteni1 = new StreamReader(radek1);
+                while (!cteni1.EndOfStream)
+                {
+                    ComboBox2.Items.Add(cteni1.ReadLine());
+                }
+                cteni1.Close();
+            }
+        }
+
+        private void ComboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Button2.Enabled = false;
+            // Mirrors the chosen species into TextBox1. The "." placeholders reset the type and
+            // price group notes before the new species is read.
+            TextBox1.Text = ComboBox2.Text;
+            Label52.Text = ".";
+            Label53.Text = ".";
+            Label59.Text = ".";
+            ComboBox4.Items.Clear();
+            ComboBox4.Text = "";
+            string radek = "";
+            int zvol = ComboBox2.SelectedIndex;
+            var cteni = new StreamReader(@"PN\Tab1.csv");
+            // Reads lines 0 to zvol, so radek ends up as the line at the list's selected index.
+            // Tab1.csv must therefore have the same line order as Seznam1.csv, one line per
+            // species. An index of -1 skips the loop and leaves radek empty.
+            for (int i = 0, loopTo = zvol; i <= loopTo; i++)
+                radek = cteni.ReadLine();
+            cteni.Close();
+            // Keeps the whole line in the field radek3 for later steps, while radek is reduced to
+            // its first character.
+            radek3 = radek;
+            radek = (radek[0]).ToString();
+            // The line is read by fixed character positions, not by splitting. Position 4 holds
+            // the growth type N, S or V, and position 6 may hold an alternative type. This only
+            // works while each field before them is exactly one character.
+            switch (radek3[4])
+            {
+                case 'N':   // habitualní typ N
+                    {
+                        ComboBox4.Items.Add("20-30");
+                        ComboBox4.Items.Add("30-40");
+                        ComboBox4.Items.Add("40-60");
+                        kategorie = "N";
+                        Label52.Text = "Habitualní typ: N - nízké";
+                        // Type N can be switched to S here. Choosing S also adds the "60 a více"
+                        // size class, which the plain N list does not offer.
+                        if (Operators.CompareString(Conversions.ToString(radek3[6]), "S", false) == 0)
+                        { // je zde i možnost S
+                            if (Interaction.MsgBox("Habitualní typ: N, existuje však alternativa habitualního typu: S, chcete použít alternativu?", (MsgBoxStyle.YesNo), null) == (MsgBoxResult.Yes))
+                            {
+                                kategorie = "S";
+                                Label52.Text = "Byl zvolen alternativní habitualní typ: " + kategorie;
+                                ComboBox4.Items.Clear();
+                                ComboBox4.Items.Add("20-30");
+                                ComboBox4.Items.Add("30-40");
+                                ComboBox4.Items.Add("40-60");
+                                ComboBox4.Items.Add("60 a více");
+                            }
+                        }
+                        break;
+                    }
+
+                case 'S':   // habitualní typ S
+                    {
+                        ComboBox4.Items.Add("20-30");
+                        ComboBox4.Items.Add("30-40");
+                        ComboBox4.Items.Add("40-60");
+                        ComboBox4.Items.Add("60 a více");
+                        kategorie = "S";
+                        Label52.Text = "Habitualní typ: S - středně vysoké";
+                        // Type S can only be switched to V. The size list stays as it is because S
+                        // and V offer the same four classes.
+                        if (Operators.CompareString(Conversions.ToString(radek3[6]), "V", false) == 0)
+                        { // je zde i možnost V
+                            if (Interaction.MsgBox("Habitualní typ: S, existuje však alternativa habitualního typu: V, chcete použít alternativu?", (MsgBoxStyle.YesNo), null) == (MsgBoxResult.Yes))
+                            {
+                                kategorie = "V";
+                                Label52.Text = "Byl zvolen alternativní habitualní typ: " + kategorie;
+                            }
+                        }
+                        break;
+                    }
+
+                case 'V':   // habitualní typ V
+                    {
+                        ComboBox4.Items.Add("20-30");
+                        ComboBox4.Items.Add("30-40");
+                        ComboBox4.Items.Add("40-60");
+                        ComboBox4.Items.Add("60 a více");
+                        kategorie = "V";
+                        Label52.Text = "Habitualní typ: V - vysoké";
+                        break;
+                    }
+            }
+
+            // If position 4 holds none of N, S or V, no case matches. The list then stays empty,
+            // and kategorie keeps the value from the previous selection.
+            ComboBox4.Enabled = true;
+        }
+
+        private void ComboBox4_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            Button2.Enabled = true;
+        }
+
+        /// <summary>
+        /// zohledňuje cenovou skupinu a možné alternativní cenové skupiny
+        /// </summary>
+        private void Button2_Click(object sender, System.EventArgs e)
+        {
+            // ComboBox4.Text must equal one of the habitatC strings exactly, or no price is found
+            // below.
+            var habit = ComboBox4.Text;
+            var habitatC = new[] { "20-30", "30-40", "40-60", "60 a více" };
+            string radek = "";
+            string radek2 = "";
+            int zvol = ComboBox2.SelectedIndex;
+            var cteni1 = new StreamReader(@"PN\Tab1.csv");
+            var cteni2 = new StreamReader(@"PN\Tab1cena.csv");
+            for (int i = 0, loopTo = zvol; i <= loopTo; i++)
+                radek = cteni1.ReadLine();
+            ComboBox8.Items.Clear();
+            ComboBox8.Text = "";
+            // Character 8 sets the upper bound of ComboBox8. When it is "0", character 6 is used
+            // instead. ToByte on a non-digit character throws.
+            var maxPrts = Conversions.ToString(radek[8]);
+            if (Operators.CompareString(maxPrts, "0", false) == 0)
+                maxPrts = Conversions.ToString(radek[6]);
+            var loopTo1 = Conversions.ToByte(maxPrts);
+            // Offers 1..max. For example, a max of 3 gives "1", "2" and "3".
+            for (byte i = 1, loopTo2 = loopTo1; i <= loopTo2; i++)
+                ComboBox8.Items.Add(Conversions.ToString(i));
+            ComboBox10.Items.Clear();
+            ComboBox10.Text = "";
+            var maxVarC = "";
+            // Unlike the lines above, this reads by ';'-separated field rather than by character
+            // position. Field 6 is used unless it is "0", in which case field 5 is used.
+            var rdk = radek.Split(';');
+            if (Operators.CompareString(rdk[6], "0", false) == 0)
+            {
+                maxVarC = rdk[5];
+            }
+            else
+            {
+                maxVarC = rdk[6];
+            }
+
+            var loopTo3 = Conversions.ToByte(maxVarC);
+            // Starts at 0, so ComboBox10 has max+1 entries. For example, a max of 2 gives "0", "1"
+            // and "2".
+            for (byte i = 0, loopTo4 = loopTo3; i <= loopTo4; i++)
+                ComboBox10.Items.Add(Conversions.ToString(i));
+            radek3 = radek;
+            // Character 0 is the base price group. Character 2 is an alternative group, and "0"
+            // there means no alternative exists.
+            if (Operators.CompareString(Conversions.ToString(radek[2]), "0", false) == 0) // používá se pouze základní cenová skupina
+            {
+                radek = Conversions.ToString(radek[0]);
+            }
+            else if (Interaction.MsgBox("Základní cenová skupina je: " + Conversions.ToString(radek[0]) + ", existuje však alternativa cen. skupiny: " + Conversions.ToString(radek[2]) + ". Chcete použít alternativu?", (MsgBoxStyle.YesNo), null) == (MsgBoxResult.Yes))
+            {
+                radek = Conversions.ToString(radek[2]);
+                Label59.Text = "Byla zvolena alternativní cenová skupina: " + radek;
+            }
+            else
+            {
+                radek = Conversions.ToString(radek[0]);
+                Label59.Text = "Byla zvolena základní cenová skupina: " + radek;
+            }
+
+            // Group g reads g lines, so radek2 is line g of Tab1cena.csv, counted from 1. For
+            // example, group 3 makes the loop run for i = 0, 1, 2 and keeps the third line.
+            var loopTo5 = (int)Math.Round(Conversions.ToDouble(radek) - 1d);
+            for (int i = 0, loopTo6 = loopTo5; i <= loopTo6; i++)
+                radek2 = cteni2.ReadLine();
+            var cena = radek2.Split(';');
+            var cenaS = "";
+            {
+                var withBlock = habitatC;
+                var loopTo7 = Information.UBound(withBlock);
+                // Column i of the price line belongs to size class habitatC[i]. For example,
+                // "40-60" picks cena[2]. If the chosen size text matches no entry, cenaS stays
+                // empty.
+                for (int i = 0, loopTo8 = loopTo7; i <= loopTo8; i++)
+                {
+                    if (Operators.CompareString(habit, habitatC[i], false) == 0)
+                        cenaS = cena[i];
+                }
+            }
+
+            cteni1.Close();
+            cteni2.Close();
+            // Disabled until a new size class is chosen in ComboBox4, whose handler enables it
+            // again.
+            Button2.Enabled = false;
+            // Zero decimals with digit grouping, so the separator follows the current culture. For
+            // example, 12500 shows as "12 500" under Czech settings.
+            TextBox13.Text = Strings.FormatNumber(Conversions.ToInteger(cenaS), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // The ?? "" lets the switch run when kategorie was never set. In that case none of the
+            // three care cost boxes are filled. The three amounts per type are fixed in code, not
+            // read from the CSV tables.
+            switch (kategorie ?? "")
+            {
+                case "N":
+                    {
+                        TextBox18.Text = "233";
+                        TextBox20.Text = "101";
+                        TextBox22.Text = "118";
+                        break;
+                    }
+
+                case "S":
+                    {
+                        TextBox18.Text = "288";
+                        TextBox20.Text = "142";
+                        TextBox22.Text = "273";
+                        break;
+                    }
+
+                case "V":
+                    {
+                        TextBox18.Text = "298";
+                        TextBox20.Text = "191";
+                        TextBox22.Text = "353";
+                        break;
+                    }
+            }
+
+            // Age classes for ComboBox12, in the same order as the coefficient cases in
+            // ComboBox12_SelectedIndexChanged.
+            ComboBox12.Items.Clear();
+            ComboBox12.Text = "";
+            ComboBox12.Items.Add("1-20");
+            ComboBox12.Items.Add("21-30");
+            ComboBox12.Items.Add("31-40");
+            ComboBox12.Items.Add("41-50");
+            ComboBox12.Items.Add("51 a starší");
+            GroupBox4.Enabled = true;
+        }
+
+        private void ComboBox7_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // Index 1 switches care costs to a flat percentage of the plant price picked in
+            // ComboBox19. Any other index asks for actual costs in TextBox16.
+            if (ComboBox7.SelectedIndex == 1)
+            {
+                Label22.Text = "paušál z ceny sazenice vč. DPH (%)";
+                TextBox16.Visible = false;
+                ComboBox19.Visible = true;
+                ComboBox19.Width = 65;
+            }
+            else
+            {
+                Label22.Text = "skutečné náklady s DPH";
+                TextBox16.Visible = true;
+                ComboBox19.Visible = false;
+            }
+
+            // Uses the non-short-circuit |, so both texts are always compared. The recalculation
+            // runs only when both are filled.
+            if (!(Operators.CompareString(TextBox16.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0))
+            {
+                Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            }
+        }
+
+        private void TextBox16_TextChanged(object sender, EventArgs e)
+        {
+            double result;
+            // TryParse uses the current culture, which is why the message asks for a decimal
+            // comma. Negative numbers still parse and pass this check.
+            if (!double.TryParse(TextBox16.Text, out result))
+            {
+                Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", (MsgBoxStyle.OkOnly), null);
+                // Assigning "0" raises TextChanged again. That call parses cleanly and continues
+                // to Button5_Click, so the recalculation still runs after bad input.
+                TextBox16.Text = "0";
+                return;
+            }
+
+            Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+        }
+
+        private void ComboBox12_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            ComboBox13.Items.Clear();
+            ComboBox13.Text = "";
+            // Maps the age class to its single coefficient. For example, index 2 ("31-40") gives
+            // "1.50". Items are cleared first so a new age class never leaves an earlier
+            // coefficient behind.
+            switch (ComboBox12.SelectedIndex)
+            {
+                case 0:
+                    {
+                        ComboBox13.Items.Add("1.00");
+                        break;
+                    }
+
+                case 1:
+                    {
+                        ComboBox13.Items.Add("1.20");
+                        break;
+                    }
+
+                case 2:
+                    {
+                        ComboBox13.Items.Add("1.50");
+                        break;
+                    }
+
+                case 3:
+                    {
+                        ComboBox13.Items.Add("1.70");
+                        break;
+                    }
+
+                case 4:
+                    {
+                        ComboBox13.Items.Add("2.00");
+                        break;
+                    }
+            }
+
+            // Copies the age class text into TextBox12.
+            TextBox12.Text = ComboBox12.Text;
+        }
+
+        private void Button5_Click(object sender, System.EventArgs e)
+        {
+            // & binds tighter than |. Button100 therefore runs only when TextBox16 or ComboBox19
+            // has a value, and every other listed combo box is non-empty.
+            if (!(Operators.CompareString(TextBox16.Text, "", false) == 0 & Operators.CompareString(ComboBox19.Text, "", false) == 0 | Operators.CompareString(ComboBox6.Text, "", false) == 0 | Operators.CompareString(ComboBox7.Text, "", false) == 0 | Operators.CompareString(ComboBox8.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0 | Operators.CompareString(ComboBox10.Text, "", false) == 0 | Operators.CompareString(ComboBox11.Text, "", false) == 0 | Operators.CompareString(ComboBox12.Text, "", false) == 0 | Operators.CompareString(ComboBox13.Text, "", false) == 0 | Operators.CompareString(ComboBox14.Text, "", false) == 0 | Operators.CompareString(ComboBox15.Text, "", false) == 0 | Operators.CompareString(ComboBox17.Text, "", false) == 0))
+            {
+                Button100_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            }
+        }
+
+        private void Button6_Click(object sender, EventArgs e)
+        {
+            // The save dialog can change the process's current directory. Restoring it keeps the
+            // relative PN\ paths working afterwards.
+            string aktAdr = MyProject.Computer.FileSystem.CurrentDirectory;
+            if (ListView1.Items.Count > 0)
+            {
+                if (SaveFileDialog1.ShowDialog() == DialogResult.Cancel)
+                {
+                    Interaction.MsgBox("Tabulka nebyla uložena!");
+                }
+                else
+                {
+                    try
+                    {
+                        // Encoding.Default is the system ANSI code page. The file keeps the Czech
+                        // characters as that code page represents them.
+                        var citac = new StreamWriter(SaveFileDialog1.FileName, false, Encoding.Default);
+                        var loopTo = ListView1.Columns.Count - 1;
+                        for (int i = 0; i <= loopTo; i++)
+                            citac.Write(ListView1.Columns[i].Text + ";");
+                        citac.WriteLine();
+                        var loopTo1 = ListView1.Items.Count - 1;
+                        for (int i = 0; i <= loopTo1; i++)
+                        {
+                            var loopTo2 = ListView1.Columns.Count - 1;
+                            for (int j = 0; j <= loopTo2; j++)
+                                citac.Write(ListView1.Items[i].SubItems[j].Text + ";");
+                            citac.WriteLine();
+                        }
+
+                        citac.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        // Any exception from writing lands here, not only a file that is already
+                        // open, but the message always names that case.
+                        ProjectData.SetProjectError(ex);
+                        Interaction.MsgBox("Soubor již existuje a je otevřen, zvolte jiné jméno nebo otevřený soubor uzavřete a zkuste ukládání znovu.");
+                        ProjectData.ClearProjectError();
+                    }
+                }
+            }
+            else
+                Interaction.MsgBox("V tabulce není žádný záznam, není co ukládat!");
+            MyProject.Computer.FileSystem.CurrentDirectory = aktAdr;
+        }
+    }
+}
