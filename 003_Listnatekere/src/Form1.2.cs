@@ -586,5 +586,39 @@ namespace Listnate_kere {
         private void ComboBox15_TextChanged(object sender, EventArgs e) {
             Button5_Click(sender, e);
         }
+
+        /// <summary>
+        /// Puts the current valuation into the table as one row, in the order of its columns.
+        /// </summary>
+        private void Button7_Click(object sender, EventArgs e) {
+            ListView1.Items.Add(new ListViewItem(new string[] { TextBox1.Text, TextBox12.Text, TextBox36.Text, TextBox15.Text, TextBox19.Text, TextBox25.Text, TextBox26.Text, TextBox29.Text, TextBox30.Text, TextBox31.Text, TextBox32.Text, TextBox37.Text, TextBox35.Text, TextBox38.Text }));
+        }
+
+        private void Button8_Click(object sender, EventArgs e) {
+            for (int i = ListView1.Items.Count - 1; i >= 0; i = checked(i - 1)) {
+                if (ListView1.Items[i].Selected) {
+                    ListView1.Items.RemoveAt(i);
+                }
+            }
+        }
+
+        private void Label50_MouseHover(object sender, EventArgs e) {
+            ToolTip1.Show("P - plazivé půdokryvné, N - nízké, S - středně vysoké, V - vysoké", Label50);
+        }
+
+        private void ComboBox19_SelectedIndexChanged(object sender, EventArgs e) {
+            Button5_Click(sender, e);
+        }
+
+        private void TextBox35_TextChanged(object sender, EventArgs e) {
+            double hodnota;
+            if (!double.TryParse(TextBox35.Text, out hodnota)) {
+                Microsoft.VisualBasic.Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
+                TextBox35.Text = "0";
+                return;
+            }
+
+            Button5_Click(sender, e);
+        }
     }
 }
