@@ -681,5 +681,154 @@ namespace Ovocne_stromy
             }
             Ovocne_stromy.My.MyProject.Computer.FileSystem.CurrentDirectory = dRG_PATH;
         }
+
+        /// <summary>
+        /// Runs the whole valuation chain from TextBox13 to TextBox32. Each step reads the
+        /// formatted text of the box filled by the step before, so the order must be kept.
+        /// </summary>
+        private void Button100_Click(object sender, EventArgs e)
+        {
+            double prirazka = Conversions.ToInteger(this.TextBox13.Text) * (Conversions.ToInteger(this.ComboBox6.SelectedItem) / 100d);
+            this.TextBox14.Text = Strings.FormatNumber(Math.Round(prirazka, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            this.TextBox15.Text = Strings.FormatNumber(checked(Conversions.ToInteger(this.TextBox14.Text) + Conversions.ToInteger(this.TextBox13.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            if (this.ComboBox19.Visible)
+            {
+                double pausal = Conversions.ToDouble(this.ComboBox19.Text) / 100d * Conversions.ToDouble(this.TextBox15.Text);
+                this.TextBox17.Text = Strings.FormatNumber(Math.Round(pausal, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            }
+            else
+            {
+                double naklady = Conversions.ToDouble(this.TextBox16.Text);
+                // Costs above the plant price are capped at it. Writing TextBox16 raises its
+                // TextChanged event, which recomputes the chain with the capped value.
+                if (naklady <= Conversions.ToInteger(this.TextBox15.Text))
+                    this.TextBox17.Text = Strings.FormatNumber(naklady, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                else
+                {
+                    Interaction.MsgBox("Náklady mohou být max. 100 % z ceny sazenice! Snižte prosím hodnotu.", MsgBoxStyle.OkOnly, null);
+                    this.TextBox16.Text = this.TextBox15.Text;
+                }
+            }
+
+            this.TextBox19.Text = Strings.FormatNumber(checked(Conversions.ToInteger(this.TextBox15.Text) + Conversions.ToInteger(this.TextBox17.Text) + Conversions.ToInteger(this.TextBox18.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // Entry n-1 is the sum of 1.07^k for k = 0 to n-1.
+            double[] soucet =
+            {
+                1.0, 2.07, 3.2149, 4.4399, 5.7507, 7.1533, 8.654, 10.2598, 11.978, 13.8164,
+                15.7836, 17.8885, 20.1406, 22.5505, 25.129, 27.8881, 30.8402, 33.999, 37.379, 40.9955,
+                44.8652, 49.0057, 53.4361, 58.1767, 63.249, 68.6765, 74.4838, 80.6977, 87.3465, 94.4608,
+                102.073, 110.2182, 118.9334, 128.2588, 138.2369, 148.9135, 160.3374, 172.561, 185.6403, 199.6351,
+                214.6096, 230.6322, 247.7765, 266.1209, 285.7493, 306.7518, 329.2244, 353.2701, 378.999, 406.5289
+            };
+            // Seven percent of TextBox19 is added to the yearly care cost, which is then summed
+            // over the ComboBox8 years.
+            int urok = checked((int)Math.Round(Conversions.ToInteger(this.TextBox19.Text) * 0.07));
+            this.TextBox23.Text = Strings.FormatNumber(urok, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            int pece = checked(Conversions.ToInteger(this.TextBox20.Text) + urok);
+            this.TextBox24.Text = Strings.FormatNumber(pece, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // ComboBox8 starts at 0 here: no years of care skip the table, as a 0 in ComboBox10 does.
+            if (Operators.CompareString(this.ComboBox8.Text, "0", false) == 0)
+                this.TextBox25.Text = "0";
+            else
+                this.TextBox25.Text = Strings.FormatNumber(Math.Round(soucet[Conversions.ToInteger(this.ComboBox8.SelectedItem) - 1] * pece, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            this.TextBox21.Text = Strings.FormatNumber(Math.Round(checked(Conversions.ToInteger(this.TextBox19.Text) + Conversions.ToInteger(this.TextBox25.Text)) * (Conversions.ToInteger(this.ComboBox9.SelectedItem) / 100d), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            this.TextBox26.Text = Strings.FormatNumber(checked(Conversions.ToInteger(this.TextBox19.Text) + Conversions.ToInteger(this.TextBox25.Text) + Conversions.ToInteger(this.TextBox21.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // Entry n-1 is 1.07^n.
+            double[] mocnina =
+            {
+                1.07, 1.1449, 1.225, 1.3108, 1.4026, 1.5007, 1.6058, 1.7182, 1.8385, 1.9672,
+                2.1049, 2.2522, 2.4098, 2.5785, 2.759, 2.9522, 3.1588, 3.3799, 3.6165, 3.8697,
+                4.1406, 4.4304, 4.7405, 5.0724, 5.4274, 5.8074, 6.2139, 6.6488, 7.1143, 7.6123,
+                8.1451, 8.7153, 9.3253, 9.9781, 10.6766, 11.4239, 12.2236, 13.0793, 13.9948, 14.9745,
+                16.0227, 17.1443, 18.3444, 19.6285, 21.0025, 22.4726, 24.0457, 25.7289, 27.5299, 29.457
+            };
+            // A count of "0" in ComboBox10 skips both tables and passes TextBox26 through.
+            if (Operators.CompareString(this.ComboBox10.Text, "0", false) == 0)
+            {
+                this.TextBox27.Text = "0";
+                this.TextBox28.Text = "0";
+                this.TextBox29.Text = this.TextBox26.Text;
+            }
+            else
+            {
+                int roky = Conversions.ToInteger(this.ComboBox10.Text);
+                this.TextBox27.Text = Strings.FormatNumber(Math.Round(mocnina[roky - 1] * Conversions.ToInteger(this.TextBox26.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                this.TextBox28.Text = Strings.FormatNumber(Math.Round(soucet[roky - 1] * Conversions.ToInteger(this.TextBox22.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                this.TextBox29.Text = Strings.FormatNumber(checked(Conversions.ToInteger(this.TextBox27.Text) + Conversions.ToInteger(this.TextBox28.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            }
+
+            // Characters 0, 2 and 3 of "1.20" give "120", so the coefficient does not depend on
+            // the decimal separator.
+            double koeficient = Conversions.ToDouble(Conversions.ToString(this.ComboBox13.Text[0]) + Conversions.ToString(this.ComboBox13.Text[2]) + Conversions.ToString(this.ComboBox13.Text[3])) / 100d;
+            this.TextBox30.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(this.TextBox29.Text) * koeficient, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            this.TextBox31.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(this.TextBox30.Text) * (Conversions.ToInteger(this.ComboBox14.Text) / 100d), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            this.TextBox32.Text = Strings.FormatNumber(Math.Round(checked(Conversions.ToInteger(this.TextBox30.Text) - Conversions.ToInteger(this.TextBox31.Text)) * Conversions.ToDouble(this.ComboBox15.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // The total for the number of trees is shown only once TextBox9 has been filled in.
+            if (Operators.CompareString(this.TextBox9.Text, "", false) != 0)
+            {
+                this.Label60.Visible = true;
+                this.TextBox38.Visible = true;
+                this.TextBox38.Text = Strings.FormatNumber(Math.Round(Conversions.ToDouble(this.TextBox9.Text) * Conversions.ToInteger(this.TextBox32.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            }
+        }
+
+        private void TextBox9_TextChanged(object sender, EventArgs e)
+        {
+            double dd;
+            if (!double.TryParse(this.TextBox9.Text, out dd))
+            {
+                Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
+                this.TextBox9.Text = "0";
+            }
+            else
+            {
+                this.Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            }
+        }
+
+        private void ComboBox17_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Each health class offers its own range of deductions for ComboBox14.
+            this.ComboBox14.Items.Clear();
+            this.ComboBox14.Text = "";
+            switch (this.ComboBox17.SelectedIndex)
+            {
+                case 0:
+                    {
+                        this.ComboBox14.Items.Add("0");
+                        break;
+                    }
+
+                case 1:
+                    {
+                        this.ComboBox14.Items.AddRange(new object[] { "5", "10", "15", "20" });
+                        break;
+                    }
+
+                case 2:
+                    {
+                        this.ComboBox14.Items.AddRange(new object[] { "25", "30", "35", "40", "45", "50" });
+                        break;
+                    }
+
+                case 3:
+                    {
+                        this.ComboBox14.Items.AddRange(new object[] { "55", "60", "65", "70", "75", "80", "85", "90" });
+                        break;
+                    }
+
+                case 4:
+                    {
+                        this.ComboBox14.Items.AddRange(new object[] { "95", "96", "97", "98", "99" });
+                        break;
+                    }
+            }
+        }
+
+        private void Button4_Click(object sender, EventArgs e)
+        {
+            // One row per valuation, in the order of the table's columns.
+            this.ListView1.Items.Add(new ListViewItem(new string[] { this.ComboBox1.Text, this.TextBox1.Text, this.TextBox12.Text, this.TextBox15.Text, this.TextBox19.Text, this.TextBox26.Text, this.TextBox29.Text, this.TextBox32.Text, this.TextBox9.Text, this.TextBox38.Text }));
+        }
     }
 }
