@@ -603,7 +603,7 @@ namespace Listnate_kere {
         }
 
         private void Label50_MouseHover(object sender, EventArgs e) {
-            ToolTip1.Show("P - plazivé půdokryvné, N - nízké, S - středně vysoké, V - vysoké", Label50);
+            ToolTip1.Show("P - plazivé půdokryvné, N - nízké, S - středně vysoké, V - vysoké", Label50, 0, Label50.Height);
         }
 
         private void ComboBox19_SelectedIndexChanged(object sender, EventArgs e) {
