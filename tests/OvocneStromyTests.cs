@@ -97,7 +97,8 @@ namespace Tests {
                 string[] lines = File.ReadAllLines(path, System.Text.Encoding.Default);
                 File.Delete(path);
                 Assert.StartsWith("Stanoviště;Druh;Věk;", lines[0]);
-                Assert.StartsWith("Zast. území: zahrada, park; čtvrtkmeny stromů;Jabloň;41-60;418;778;", lines[1]);
+                Assert.StartsWith("Zast. území: zahrada, park, čtvrtkmeny stromů;Jabloň;41-60;418;778;", lines[1]);
+                Assert.Equal(lines[0].Split(';').Length, lines[1].Split(';').Length);
             }
         }
     }

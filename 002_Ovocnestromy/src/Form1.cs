@@ -827,8 +827,9 @@ namespace Ovocne_stromy
 
         private void Button4_Click(object sender, EventArgs e)
         {
-            // One row per valuation, in the order of the table's columns.
-            this.ListView1.Items.Add(new ListViewItem(new string[] { this.ComboBox1.Text, this.TextBox1.Text, this.TextBox12.Text, this.TextBox15.Text, this.TextBox19.Text, this.TextBox26.Text, this.TextBox29.Text, this.TextBox32.Text, this.TextBox9.Text, this.TextBox38.Text }));
+            // One row per valuation, in the order of the table's columns. The site's own ';' would
+            // split its cell in the saved file, so it is written as ','.
+            this.ListView1.Items.Add(new ListViewItem(new string[] { this.ComboBox1.Text.Replace(";", ","), this.TextBox1.Text, this.TextBox12.Text, this.TextBox15.Text, this.TextBox19.Text, this.TextBox26.Text, this.TextBox29.Text, this.TextBox32.Text, this.TextBox9.Text, this.TextBox38.Text }));
         }
     }
 }
