@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using Listnate_kere;
 using Xunit;
@@ -141,11 +140,7 @@ namespace Tests {
             using (var f = Computed()) {
                 Assert.Contains("není co ukládat", Ui.Answer(() => f.Button6.PerformClick())[0]);
                 f.Button7.PerformClick();
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
-                f.SaveFileDialog1.FileName = path;
-                Ui.Answer(() => f.Button6.PerformClick());
-                string[] lines = File.ReadAllLines(path, System.Text.Encoding.Default);
-                File.Delete(path);
+                string[] lines = Ui.Save(f.SaveFileDialog1, f.Button6);
                 Assert.StartsWith("Taxon;Věk;", lines[0]);
                 Assert.StartsWith("Spiraea japonica;21-30;2 - dobrý;54;257;", lines[1]);
             }

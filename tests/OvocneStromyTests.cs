@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Ovocne_stromy;
 using Xunit;
 
@@ -91,11 +90,7 @@ namespace Tests {
                 f.TextBox9.Text = "4";
                 f.Button4.PerformClick();
                 Assert.Equal(new[] { "Jabloň", "41-60", "4" }, new[] { f.ListView1.Items[0].SubItems[1].Text, f.ListView1.Items[0].SubItems[2].Text, f.ListView1.Items[0].SubItems[8].Text });
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
-                f.SaveFileDialog1.FileName = path;
-                Ui.Answer(() => f.Button6.PerformClick());
-                string[] lines = File.ReadAllLines(path, System.Text.Encoding.Default);
-                File.Delete(path);
+                string[] lines = Ui.Save(f.SaveFileDialog1, f.Button6);
                 Assert.StartsWith("Stanoviště;Druh;Věk;", lines[0]);
                 Assert.StartsWith("Zast. území: zahrada, park, čtvrtkmeny stromů;Jabloň;41-60;418;778;", lines[1]);
                 Assert.Equal(lines[0].Split(';').Length, lines[1].Split(';').Length);

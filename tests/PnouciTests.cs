@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Pnouci;
@@ -112,11 +111,7 @@ namespace Tests {
             using (var f = Computed()) {
                 Assert.Contains("není co ukládat", Ui.Answer(() => f.Button6.PerformClick())[0]);
                 f.Button7.PerformClick();
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
-                f.SaveFileDialog1.FileName = path;
-                Ui.Answer(() => f.Button6.PerformClick());
-                string[] lines = File.ReadAllLines(path, System.Text.Encoding.Default);
-                File.Delete(path);
+                string[] lines = Ui.Save(f.SaveFileDialog1, f.Button6);
                 Assert.StartsWith("Taxon;Velikost;Věk;", lines[0]);
                 Assert.StartsWith("Clematis alpina;20-30;31-40;78;331;", lines[1]);
             }

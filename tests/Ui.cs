@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,6 +49,16 @@ namespace Tests {
                 timer.Stop();
             }
             return said;
+        }
+
+        // Saves the table through the button and the save dialog; returns the file's lines.
+        internal static string[] Save(SaveFileDialog dialog, Button button) {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            dialog.FileName = path;
+            Answer(button.PerformClick);
+            string[] lines = File.ReadAllLines(path, System.Text.Encoding.Default);
+            File.Delete(path);
+            return lines;
         }
 
         private static Button Find(Control parent, string text) {

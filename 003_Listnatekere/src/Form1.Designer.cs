@@ -230,7 +230,6 @@ namespace Listnate_kere {
             this.ColumnHeader13 = new ColumnHeader();
             this.ColumnHeader14 = new ColumnHeader();
             this.SaveFileDialog1 = new SaveFileDialog();
-            this.SaveFileDialog2 = new SaveFileDialog();
             this.ToolTip1 = new ToolTip();
             this.GroupBox3.SuspendLayout();
             this.GroupBox4.SuspendLayout();
