@@ -112,6 +112,15 @@ namespace Tests {
         }
 
         [Fact]
+        public void SwitchingToTheFlatRateWaitsForThePercentage() {
+            using (var f = Computed()) {
+                f.ComboBox7.SelectedIndex = 1;
+                f.ComboBox19.SelectedItem = "15";
+                Assert.Equal("8", f.TextBox17.Text);
+            }
+        }
+
+        [Fact]
         public void CostsAreCheckedAgainstThePlantPrice() {
             using (var f = Computed()) {
                 Assert.Contains("max. 100 %", Ui.Answer(() => f.TextBox16.Text = "500")[0]);

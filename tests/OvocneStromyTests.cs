@@ -77,6 +77,16 @@ namespace Tests {
         }
 
         [Fact]
+        public void SwitchingToTheFlatRateWaitsForThePercentage() {
+            using (var f = Computed(2)) {
+                f.ComboBox7.SelectedIndex = 1;
+                f.ComboBox19.SelectedItem = "15";
+                f.Button5.PerformClick();
+                Assert.Equal("63", f.TextBox17.Text);
+            }
+        }
+
+        [Fact]
         public void NoYearsOfCare() {
             using (var f = Computed(0)) {
                 Assert.Equal(new[] { "204", "0", "78", "856" }, Array.ConvertAll(new[] { f.TextBox24.Text, f.TextBox25.Text, f.TextBox21.Text, f.TextBox26.Text }, Ui.Digits));

@@ -97,6 +97,16 @@ namespace Tests {
         }
 
         [Fact]
+        public void SwitchingToTheFlatRateWaitsForThePercentage() {
+            using (var f = Computed()) {
+                f.ComboBox7.SelectedIndex = 1;
+                f.ComboBox19.SelectedItem = "15";
+                f.Button5.PerformClick();
+                Assert.Equal("12", f.TextBox17.Text);
+            }
+        }
+
+        [Fact]
         public void Button7AddsARow() {
             using (var f = Computed()) {
                 f.Button7.PerformClick();

@@ -773,9 +773,9 @@ namespace Pnouci
 
         private void Button5_Click(object sender, System.EventArgs e)
         {
-            // & binds tighter than |. Button100 therefore runs only when TextBox16 or ComboBox19
-            // has a value, and every other listed combo box is non-empty.
-            if (!(Operators.CompareString(TextBox16.Text, "", false) == 0 & Operators.CompareString(ComboBox19.Text, "", false) == 0 | Operators.CompareString(ComboBox6.Text, "", false) == 0 | Operators.CompareString(ComboBox7.Text, "", false) == 0 | Operators.CompareString(ComboBox8.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0 | Operators.CompareString(ComboBox10.Text, "", false) == 0 | Operators.CompareString(ComboBox11.Text, "", false) == 0 | Operators.CompareString(ComboBox12.Text, "", false) == 0 | Operators.CompareString(ComboBox13.Text, "", false) == 0 | Operators.CompareString(ComboBox14.Text, "", false) == 0 | Operators.CompareString(ComboBox15.Text, "", false) == 0 | Operators.CompareString(ComboBox17.Text, "", false) == 0))
+            // Button100 runs only when the cost input it reads, ComboBox19 while it is visible,
+            // else TextBox16, has a value, and every other listed combo box is non-empty.
+            if (!(Operators.CompareString(ComboBox19.Visible ? ComboBox19.Text : TextBox16.Text, "", false) == 0 | Operators.CompareString(ComboBox6.Text, "", false) == 0 | Operators.CompareString(ComboBox7.Text, "", false) == 0 | Operators.CompareString(ComboBox8.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0 | Operators.CompareString(ComboBox10.Text, "", false) == 0 | Operators.CompareString(ComboBox11.Text, "", false) == 0 | Operators.CompareString(ComboBox12.Text, "", false) == 0 | Operators.CompareString(ComboBox13.Text, "", false) == 0 | Operators.CompareString(ComboBox14.Text, "", false) == 0 | Operators.CompareString(ComboBox15.Text, "", false) == 0 | Operators.CompareString(ComboBox17.Text, "", false) == 0))
             {
                 Button100_Click(RuntimeHelpers.GetObjectValue(sender), e);
             }

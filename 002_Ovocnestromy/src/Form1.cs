@@ -618,10 +618,10 @@ namespace Ovocne_stromy
 
         private void Button5_Click(object sender, EventArgs e)
         {
-            // Recalculation runs only when every listed choice is filled. The cost input counts as
-            // missing only when both TextBox16 and ComboBox19 are empty, because just one of them
-            // is visible at a time depending on ComboBox7.
-            if (!((Operators.CompareString(this.TextBox16.Text, "", false) == 0 & Operators.CompareString(this.ComboBox19.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox6.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox7.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox8.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox9.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox10.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox11.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox12.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox13.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox14.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox15.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox17.Text, "", false) == 0)))
+            // Recalculation runs only when every listed choice is filled. The cost input is the one
+            // Button100_Click reads: ComboBox19 while it is visible, else TextBox16, because just
+            // one of them is visible at a time depending on ComboBox7.
+            if (!((Operators.CompareString(this.ComboBox19.Visible ? this.ComboBox19.Text : this.TextBox16.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox6.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox7.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox8.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox9.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox10.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox11.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox12.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox13.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox14.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox15.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox17.Text, "", false) == 0)))
             {
                 this.Button100_Click(RuntimeHelpers.GetObjectValue(sender), e);
             }

@@ -300,10 +300,9 @@ namespace Listnate_kere {
         /// incomplete input is ignored.
         /// </summary>
         private void Button5_Click(object sender, EventArgs e) {
-            // && binds tighter than ||, so the first pair only requires that TextBox16 or
-            // ComboBox19 has a value. Every other listed combo must be non-empty, or nothing is
-            // computed.
-            if (Operators.CompareString(TextBox16.Text, "", false) == 0 && Operators.CompareString(ComboBox19.Text, "", false) == 0 || Operators.CompareString(ComboBox6.Text, "", false) == 0 || Operators.CompareString(ComboBox7.Text, "", false) == 0 || Operators.CompareString(ComboBox8.Text, "", false) == 0 || Operators.CompareString(ComboBox9.Text, "", false) == 0 || Operators.CompareString(ComboBox10.Text, "", false) == 0 || Operators.CompareString(ComboBox11.Text, "", false) == 0 || Operators.CompareString(ComboBox12.Text, "", false) == 0 || Operators.CompareString(ComboBox13.Text, "", false) == 0 || Operators.CompareString(ComboBox14.Text, "", false) == 0 || Operators.CompareString(ComboBox15.Text, "", false) == 0 || Operators.CompareString(ComboBox17.Text, "", false) == 0) {
+            // The cost must be in the input Button100 reads: ComboBox19 while it is visible, else
+            // TextBox16. Every other listed combo must be non-empty, or nothing is computed.
+            if (Operators.CompareString(ComboBox19.Visible ? ComboBox19.Text : TextBox16.Text, "", false) == 0 || Operators.CompareString(ComboBox6.Text, "", false) == 0 || Operators.CompareString(ComboBox7.Text, "", false) == 0 || Operators.CompareString(ComboBox8.Text, "", false) == 0 || Operators.CompareString(ComboBox9.Text, "", false) == 0 || Operators.CompareString(ComboBox10.Text, "", false) == 0 || Operators.CompareString(ComboBox11.Text, "", false) == 0 || Operators.CompareString(ComboBox12.Text, "", false) == 0 || Operators.CompareString(ComboBox13.Text, "", false) == 0 || Operators.CompareString(ComboBox14.Text, "", false) == 0 || Operators.CompareString(ComboBox15.Text, "", false) == 0 || Operators.CompareString(ComboBox17.Text, "", false) == 0) {
                 return;
             }
 
