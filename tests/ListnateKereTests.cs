@@ -52,6 +52,7 @@ namespace Tests {
         public void AlternativeTypePrompts() {
             using (var f = Taxon(1, 2, Yes)) {
                 Assert.Equal("Byl zvolen alternativní habitualní typ: S", f.Label52.Text);
+                Assert.Equal("Počet (ks)", f.Label55.Text);
                 Assert.Equal(new[] { "20-30", "30-40", "40-60", "60-80" }, Ui.Items(f.ComboBox4));
                 Assert.Equal(2, Ui.Answer(() => f.ComboBox2.SelectedIndex = 4, Yes).Count);
                 Assert.Equal(new[] { "30-40", "40-60", "60-80", "80-100" }, Ui.Items(f.ComboBox4));

@@ -797,22 +797,25 @@ namespace Pnouci
                     try
                     {
                         // Encoding.Default is the system ANSI code page. The file keeps the Czech
-                        // characters as that code page represents them.
-                        var citac = new StreamWriter(SaveFileDialog1.FileName, false, Encoding.Default);
-                        var loopTo = ListView1.Columns.Count - 1;
-                        for (int i = 0; i <= loopTo; i++)
-                            citac.Write(ListView1.Columns[i].Text + ";");
-                        citac.WriteLine();
-                        var loopTo1 = ListView1.Items.Count - 1;
-                        for (int i = 0; i <= loopTo1; i++)
+                        // characters as that code page represents them. The using closes the file
+                        // also when a write fails.
+                        using (var citac = new StreamWriter(SaveFileDialog1.FileName, false, Encoding.Default))
                         {
-                            var loopTo2 = ListView1.Columns.Count - 1;
-                            for (int j = 0; j <= loopTo2; j++)
-                                citac.Write(ListView1.Items[i].SubItems[j].Text + ";");
+                            var loopTo = ListView1.Columns.Count - 1;
+                            for (int i = 0; i <= loopTo; i++)
+                                citac.Write(ListView1.Columns[i].Text + ";");
                             citac.WriteLine();
-                        }
+                            var loopTo1 = ListView1.Items.Count - 1;
+                            for (int i = 0; i <= loopTo1; i++)
+                            {
+                                var loopTo2 = ListView1.Columns.Count - 1;
+                                for (int j = 0; j <= loopTo2; j++)
+                                    citac.Write(ListView1.Items[i].SubItems[j].Text + ";");
+                                citac.WriteLine();
+                            }
 
-                        citac.Close();
+                            citac.Close();
+                        }
                     }
                     catch (Exception ex)
                     {

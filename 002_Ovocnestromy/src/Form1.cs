@@ -645,27 +645,29 @@ namespace Ovocne_stromy
                     {
                         // Encoding.Default writes in the system ANSI code page, which keeps Czech
                         // column texts readable where the file is opened on a machine with the
-                        // same code page.
-                        StreamWriter writer = new StreamWriter(this.SaveFileDialog1.FileName, false, Encoding.Default);
-                        for (int i = 0; i <= this.ListView1.Columns.Count - 1; i = checked(i + 1))
+                        // same code page. The using closes the file also when a write fails.
+                        using (StreamWriter writer = new StreamWriter(this.SaveFileDialog1.FileName, false, Encoding.Default))
                         {
-                            // Every cell, including the last one in a row, is followed by a
-                            // semicolon, so each exported line ends with an empty trailing field.
-                            writer.Write(this.ListView1.Columns[i].Text + ";");
-                        }
-                        writer.WriteLine();
-                        for (int i = 0; i <= this.ListView1.Items.Count - 1; i = checked(i + 1))
-                        {
-                            for (int j = 0; j <= this.ListView1.Columns.Count - 1; j = checked(j + 1))
+                            for (int i = 0; i <= this.ListView1.Columns.Count - 1; i = checked(i + 1))
                             {
-                                // The loop reads one subitem per column, so every row must have at
-                                // least as many subitems as there are columns, or the indexer
-                                // throws and the catch shows the file-in-use message.
-                                writer.Write(this.ListView1.Items[i].SubItems[j].Text + ";");
+                                // Every cell, including the last one in a row, is followed by a
+                                // semicolon, so each exported line ends with an empty trailing field.
+                                writer.Write(this.ListView1.Columns[i].Text + ";");
                             }
                             writer.WriteLine();
+                            for (int i = 0; i <= this.ListView1.Items.Count - 1; i = checked(i + 1))
+                            {
+                                for (int j = 0; j <= this.ListView1.Columns.Count - 1; j = checked(j + 1))
+                                {
+                                    // The loop reads one subitem per column, so every row must have at
+                                    // least as many subitems as there are columns, or the indexer
+                                    // throws and the catch shows the file-in-use message.
+                                    writer.Write(this.ListView1.Items[i].SubItems[j].Text + ";");
+                                }
+                                writer.WriteLine();
+                            }
+                            writer.Close();
                         }
-                        writer.Close();
                     }
                     catch (Exception ex)
                     {

@@ -319,23 +319,25 @@ namespace Listnate_kere {
                 } else {
                     try {
                         // Overwrites the file in the system default ANSI encoding. Every cell,
-                        // including the last, is followed by ";".
-                        System.IO.StreamWriter zapis = new System.IO.StreamWriter(SaveFileDialog1.FileName, false, System.Text.Encoding.Default);
-                        // Column and row counters are checked bytes, so counts above 256 overflow.
-                        // The catch below handles that the same way as a file error.
-                        byte posledniSloupec = checked((byte)(ListView1.Columns.Count - 1));
-                        for (byte sloupec = 0; sloupec <= posledniSloupec; sloupec = checked((byte)(sloupec + 1))) {
-                            zapis.Write(ListView1.Columns[sloupec].Text + ";");
-                        }
-                        zapis.WriteLine();
-                        byte posledniRadek = checked((byte)(ListView1.Items.Count - 1));
-                        for (byte radekTabulky = 0; radekTabulky <= posledniRadek; radekTabulky = checked((byte)(radekTabulky + 1))) {
+                        // including the last, is followed by ";". The using closes the file also
+                        // when a write fails; the catch below then shows its message.
+                        using (System.IO.StreamWriter zapis = new System.IO.StreamWriter(SaveFileDialog1.FileName, false, System.Text.Encoding.Default)) {
+                            // The column counter is a checked byte, which the table's columns fit;
+                            // the row counter is an int, so a table of any length is written.
+                            byte posledniSloupec = checked((byte)(ListView1.Columns.Count - 1));
                             for (byte sloupec = 0; sloupec <= posledniSloupec; sloupec = checked((byte)(sloupec + 1))) {
-                                zapis.Write(ListView1.Items[radekTabulky].SubItems[sloupec].Text + ";");
+                                zapis.Write(ListView1.Columns[sloupec].Text + ";");
                             }
                             zapis.WriteLine();
+                            int posledniRadek = ListView1.Items.Count - 1;
+                            for (int radekTabulky = 0; radekTabulky <= posledniRadek; radekTabulky = checked(radekTabulky + 1)) {
+                                for (byte sloupec = 0; sloupec <= posledniSloupec; sloupec = checked((byte)(sloupec + 1))) {
+                                    zapis.Write(ListView1.Items[radekTabulky].SubItems[sloupec].Text + ";");
+                                }
+                                zapis.WriteLine();
+                            }
+                            zapis.Close();
                         }
-                        zapis.Close();
                     } catch (Exception) {
                         Microsoft.VisualBasic.Interaction.MsgBox("Soubor již existuje a je otevřen, zvolte jiné jméno nebo otevřený soubor uzavřete a zkuste ukládání znovu.", MsgBoxStyle.OkOnly, null);
                     }

@@ -728,10 +728,9 @@ namespace Listnate_kere
 				}
 			}
 			this.ComboBox4.Enabled = true;
-			// The choice between area and piece count depends on text2, which is the listed type
-			// or the N substituted for "krajina". It does not depend on kategorie, so accepting an
-			// S or V alternative from N still asks for an area.
-			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "N", false) == 0))
+			// A listed P (also one left without sizes in "krajina") asks for an area; otherwise the
+			// chosen kategorie decides, so an N replaced by its S or V alternative counts pieces.
+			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.kategorie, "N", false) == 0))
 			{
 				this.Label55.Text = "Výměra (m2)";
 				this.Label56.Visible = true;
