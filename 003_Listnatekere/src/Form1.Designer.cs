@@ -638,7 +638,7 @@ namespace Listnate_kere {
             this.ComboBox4.SelectedIndexChanged += new EventHandler(this.ComboBox4_SelectedIndexChanged);
             this.ComboBox7.SelectedIndexChanged += new EventHandler(this.ComboBox7_SelectedIndexChanged);
             this.ComboBox12.SelectedIndexChanged += new EventHandler(this.ComboBox12_SelectedIndexChanged);
-            this.ComboBox17.SelectedIndexChanged += new EventHandler(this.ComboBox17_SelectedIndexChanged_1);
+            this.ComboBox17.SelectedIndexChanged += new EventHandler(this.ComboBox17_SelectedIndexChanged);
             this.ComboBox15.TextChanged += new EventHandler(this.ComboBox15_TextChanged);
             this.TextBox16.TextChanged += new EventHandler(this.TextBox16_TextChanged);
             this.GroupBox3.Enter += new EventHandler(this.GroupBox3_Enter);

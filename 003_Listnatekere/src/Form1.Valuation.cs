@@ -8,14 +8,14 @@ namespace Listnate_kere {
     public partial class Form1 {
         private void Button2_Click(object sender, EventArgs e) {
             byte index = 0;
-            string odpoved = ComboBox4.Text.ToString()[0].ToString();
+            string odpoved = ComboBox4.Text[0].ToString();
             string radek = "";
 
-            int velikost = ComboBox2.SelectedIndex;
+            int zvol = ComboBox2.SelectedIndex;
 
             // The first character of ComboBox4 must be a digit. 6 maps to 4, 8 maps to 5, and any
             // other digit d maps to d - 1 (for example, "3" gives 2). The result is the column
-            // taken from the price row at line 90.
+            // taken from the price row of Tab1cena.csv.
             index = checked((byte)Conversions.ToInteger(odpoved));
             if (index == 6) {
                 index = checked((byte)(index - 2));
@@ -28,58 +28,58 @@ namespace Listnate_kere {
             System.IO.StreamReader streamReader = new System.IO.StreamReader("LK\\Tab1.csv");
             System.IO.StreamReader streamReader2 = new System.IO.StreamReader("LK\\Tab1cena.csv");
 
-            // Reads velikost + 1 lines, so odpoved ends up holding the row at 0-based index
-            // velikost of Tab1.csv. The file must have at least that many lines.
-            for (int i = 0; i <= velikost; i = checked(i + 1)) {
+            // Reads zvol + 1 lines, so odpoved ends up holding the row at 0-based index
+            // zvol of Tab1.csv. The file must have at least that many lines.
+            for (int i = 0; i <= zvol; i = checked(i + 1)) {
                 odpoved = streamReader.ReadLine();
             }
 
             ComboBox8.Items.Clear();
             ComboBox8.Text = "";
-            string vetev = "";
-            string[] vetevPole = odpoved.Split(';');
+            string maxPovysadbove = "";
+            string[] polePovysadbove = odpoved.Split(';');
 
             // Column 5 holds the count used for ComboBox8. When it is "0", column 4 is used
             // instead. Category "P" with column 4 equal to "2" also takes column 4.
-            vetev = vetevPole[5];
-            if (Operators.CompareString(vetev, "0", false) == 0) {
-                vetev = vetevPole[4];
+            maxPovysadbove = polePovysadbove[5];
+            if (Operators.CompareString(maxPovysadbove, "0", false) == 0) {
+                maxPovysadbove = polePovysadbove[4];
             } else {
-                if (Operators.CompareString(kategorie, "P", false) == 0 && Operators.CompareString(vetevPole[4], "2", false) == 0) {
-                    vetev = vetevPole[4];
+                if (Operators.CompareString(kategorie, "P", false) == 0 && Operators.CompareString(polePovysadbove[4], "2", false) == 0) {
+                    maxPovysadbove = polePovysadbove[4];
                 }
-                if (Operators.CompareString(kategorie, "N", false) == 0 && Operators.CompareString(vetevPole[5], "3", false) == 0) {
-                    vetev = vetevPole[5];
+                if (Operators.CompareString(kategorie, "N", false) == 0 && Operators.CompareString(polePovysadbove[5], "3", false) == 0) {
+                    maxPovysadbove = polePovysadbove[5];
                 }
             }
 
-            byte pocetVetvi = checked((byte)Conversions.ToInteger(vetev));
-            for (byte i = 1; i <= pocetVetvi; i = checked((byte)(i + 1))) {
+            byte letPovysadbove = checked((byte)Conversions.ToInteger(maxPovysadbove));
+            for (byte i = 1; i <= letPovysadbove; i = checked((byte)(i + 1))) {
                 ComboBox8.Items.Add(Conversions.ToString(i));
             }
 
             ComboBox10.Items.Clear();
             ComboBox10.Text = "";
 
-            string korunky = "";
-            string[] korunkyPole = odpoved.Split(';');
+            string maxUdrzovaci = "";
+            string[] poleUdrzovaci = odpoved.Split(';');
 
             // Picks the largest column for the ComboBox10 count. Column 8 is used unless it is "0"
             // and the category is not "P", in which case column 7 is used, or column 6 when column
             // 7 is also "0".
-            if (Operators.CompareString(korunkyPole[8], "0", false) == 0 && Operators.CompareString(kategorie, "P", false) != 0) {
-                if (Operators.CompareString(korunkyPole[7], "0", false) == 0) {
-                    korunky = korunkyPole[6];
+            if (Operators.CompareString(poleUdrzovaci[8], "0", false) == 0 && Operators.CompareString(kategorie, "P", false) != 0) {
+                if (Operators.CompareString(poleUdrzovaci[7], "0", false) == 0) {
+                    maxUdrzovaci = poleUdrzovaci[6];
                 } else {
-                    korunky = korunkyPole[7];
+                    maxUdrzovaci = poleUdrzovaci[7];
                 }
             } else {
-                korunky = korunkyPole[8];
+                maxUdrzovaci = poleUdrzovaci[8];
             }
 
-            byte pocetKorunek = checked((byte)Conversions.ToInteger(korunky));
+            byte letUdrzovaci = checked((byte)Conversions.ToInteger(maxUdrzovaci));
             // Starts at 0 so that "no count" is offered as the first item.
-            for (byte i = 0; i <= pocetKorunek; i = checked((byte)(i + 1))) {
+            for (byte i = 0; i <= letUdrzovaci; i = checked((byte)(i + 1))) {
                 ComboBox10.Items.Add(Conversions.ToString(i));
             }
 
@@ -116,9 +116,8 @@ namespace Listnate_kere {
             // Sets fixed planting, care and upkeep costs for the category and the ComboBox1
             // selection. For "P", index 0 sets none of them, so the boxes keep their previous
             // text.
-            string temp = kategorie;
-            if (Operators.CompareString(temp, "P", false) != 0) {
-                if (Operators.CompareString(temp, "N", false) == 0) {
+            if (Operators.CompareString(kategorie, "P", false) != 0) {
+                if (Operators.CompareString(kategorie, "N", false) == 0) {
                     if (ComboBox1.SelectedIndex == 0) {
                         TextBox18.Text = "143";
                         TextBox20.Text = "59";
@@ -134,7 +133,7 @@ namespace Listnate_kere {
                         TextBox20.Text = "83";
                         TextBox22.Text = "44";
                     }
-                } else if (Operators.CompareString(temp, "S", false) == 0) {
+                } else if (Operators.CompareString(kategorie, "S", false) == 0) {
                     if (ComboBox1.SelectedIndex == 0) {
                         TextBox18.Text = "250";
                         TextBox20.Text = "118";
@@ -150,7 +149,7 @@ namespace Listnate_kere {
                         TextBox20.Text = "159";
                         TextBox22.Text = "88";
                     }
-                } else if (Operators.CompareString(temp, "V", false) == 0) {
+                } else if (Operators.CompareString(kategorie, "V", false) == 0) {
                     // Category "V" asks which planting-hole volume to use. Only TextBox18 depends
                     // on the answer.
                     if (Interaction.MsgBox("Výsadba existuje ve dvou objemových variantách jamky: 1) 0,02 m3; 2) 0,05 m3, standardně je použita volba 1), chcete použít volbu 2)?", MsgBoxStyle.YesNo, null) == MsgBoxResult.Yes) {
@@ -192,13 +191,11 @@ namespace Listnate_kere {
 
             ComboBox12.Items.Clear();
             ComboBox12.Text = "";
-            {
-                ComboBox12.Items.Add("1-20");
-                ComboBox12.Items.Add("21-30");
-                ComboBox12.Items.Add("31-40");
-                ComboBox12.Items.Add("41-50");
-                ComboBox12.Items.Add("51 a starší");
-            }
+            ComboBox12.Items.Add("1-20");
+            ComboBox12.Items.Add("21-30");
+            ComboBox12.Items.Add("31-40");
+            ComboBox12.Items.Add("41-50");
+            ComboBox12.Items.Add("51 a starší");
 
             // Reformats the costs with digit grouping. All later steps parse these boxes back with
             // Conversions.
@@ -254,7 +251,7 @@ namespace Listnate_kere {
             // Non-numeric input is replaced by "0", which raises this event again. That second
             // pass then parses and recalculates.
             if (!double.TryParse(TextBox16.Text, out hodnota)) {
-                Microsoft.VisualBasic.Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
                 TextBox16.Text = "0";
                 return;
             }
@@ -263,13 +260,13 @@ namespace Listnate_kere {
         }
 
         /// <summary>
-        /// Each age range offers one coefficient. Its "d,dd" form is what line 409 depends on.
+        /// Each age range offers one coefficient. Its "d,dd" form is what koeficient in
+        /// Button100_Click depends on.
         /// </summary>
         private void ComboBox12_SelectedIndexChanged(object sender, EventArgs e) {
             ComboBox13.Items.Clear();
             ComboBox13.Text = "";
-            int selected = ComboBox12.SelectedIndex;
-            switch (selected) {
+            switch (ComboBox12.SelectedIndex) {
                 case 0: {
                         ComboBox13.Items.Add("1,00");
                         break;
@@ -310,12 +307,12 @@ namespace Listnate_kere {
         }
 
         private void Button6_Click(object sender, EventArgs e) {
-            // The directory is saved so it can be restored at line 299 whatever the save dialog
+            // The directory is saved so it can be restored at the end whatever the save dialog
             // does.
             string puvodniAdresar = MyProject.Computer.FileSystem.CurrentDirectory;
             if (ListView1.Items.Count > 0) {
                 if (SaveFileDialog1.ShowDialog() == DialogResult.Cancel) {
-                    Microsoft.VisualBasic.Interaction.MsgBox("Tabulka nebyla uložena!", MsgBoxStyle.OkOnly, null);
+                    Interaction.MsgBox("Tabulka nebyla uložena!", MsgBoxStyle.OkOnly, null);
                 } else {
                     try {
                         // Overwrites the file in the system default ANSI encoding. Every cell,
@@ -339,11 +336,11 @@ namespace Listnate_kere {
                             zapis.Close();
                         }
                     } catch (Exception) {
-                        Microsoft.VisualBasic.Interaction.MsgBox("Soubor již existuje a je otevřen, zvolte jiné jméno nebo otevřený soubor uzavřete a zkuste ukládání znovu.", MsgBoxStyle.OkOnly, null);
+                        Interaction.MsgBox("Soubor již existuje a je otevřen, zvolte jiné jméno nebo otevřený soubor uzavřete a zkuste ukládání znovu.", MsgBoxStyle.OkOnly, null);
                     }
                 }
             } else {
-                Microsoft.VisualBasic.Interaction.MsgBox("V tabulce není žádný záznam, není co ukládat!", MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox("V tabulce není žádný záznam, není co ukládat!", MsgBoxStyle.OkOnly, null);
             }
             MyProject.Computer.FileSystem.CurrentDirectory = puvodniAdresar;
         }
@@ -359,33 +356,30 @@ namespace Listnate_kere {
             TextBox14.Text = Strings.FormatNumber(Math.Round(prirazka, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
             TextBox15.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox14.Text) + Conversions.ToInteger(TextBox13.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
 
-            double num3;
             if (ComboBox19.Visible) {
-                num3 = Conversions.ToDouble(ComboBox19.Text);
-                num3 /= 100.0;
-                num3 *= Conversions.ToDouble(TextBox15.Text);
-                TextBox17.Text = Strings.FormatNumber(Math.Round(num3, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                double pausal = Conversions.ToDouble(ComboBox19.Text);
+                pausal /= 100.0;
+                pausal *= Conversions.ToDouble(TextBox15.Text);
+                TextBox17.Text = Strings.FormatNumber(Math.Round(pausal, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
             } else {
-                double num4 = Conversions.ToDouble(TextBox16.Text);
+                double naklady = Conversions.ToDouble(TextBox16.Text);
                 // The entered cost may not exceed the TextBox15 price. A larger value is replaced
                 // by that price.
-                if (num4 <= Conversions.ToInteger(TextBox15.Text)) {
-                    TextBox17.Text = Strings.FormatNumber(num4, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                if (naklady <= Conversions.ToInteger(TextBox15.Text)) {
+                    TextBox17.Text = Strings.FormatNumber(naklady, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
                 } else {
-                    Microsoft.VisualBasic.Interaction.MsgBox("Náklady mohou být max. 100 % z ceny sazenice! Snižte prosím hodnotu.", MsgBoxStyle.OkOnly, null);
+                    Interaction.MsgBox("Náklady mohou být max. 100 % z ceny sazenice! Snižte prosím hodnotu.", MsgBoxStyle.OkOnly, null);
                     // Writing TextBox16 raises its TextChanged event, which calls Button5 again.
                     // The chain is then recomputed with the capped value.
                     TextBox16.Text = TextBox15.Text;
                 }
             }
 
-            decimal num;
-            num = checked(Conversions.ToInteger(TextBox15.Text) + Conversions.ToInteger(TextBox17.Text) + Conversions.ToInteger(TextBox18.Text));
-            TextBox19.Text = Strings.FormatNumber(Math.Round(num, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            TextBox19.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox15.Text) + Conversions.ToInteger(TextBox17.Text) + Conversions.ToInteger(TextBox18.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
 
             // Entry n-1 is the sum of 1.07^k for k = 0 to n-1. For example, 1 + 1.07 + 1.1449 =
             // 3.2149 for n = 3. It is indexed by a 1-based count, up to 50.
-            double[] array = {
+            double[] soucet = {
                 1.0,
                 2.07,
                 3.2149,
@@ -438,24 +432,22 @@ namespace Listnate_kere {
                 406.5289
             };
 
-            int num5 = 0;
-            int num6 = 0;
             // Seven percent of the TextBox19 total, rounded to whole units. This is the same 0.07
             // rate the two tables are built on.
-            num6 = checked((int)Math.Round(Math.Round(Conversions.ToInteger(TextBox19.Text) * 0.07, 0)));
-            TextBox23.Text = Strings.FormatNumber(num6, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
-            num6 = checked(Conversions.ToInteger(TextBox20.Text) + num6);
-            TextBox24.Text = Strings.FormatNumber(num6, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            int urok = checked((int)Math.Round(Conversions.ToInteger(TextBox19.Text) * 0.07));
+            TextBox23.Text = Strings.FormatNumber(urok, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            int pece = checked(Conversions.ToInteger(TextBox20.Text) + urok);
+            TextBox24.Text = Strings.FormatNumber(pece, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
             // The sum factor for the chosen ComboBox8 count is applied to the yearly cost. For
-            // example, a count of 3 gives 3.2149 * num6.
-            num5 = checked((int)Math.Round(Math.Round(array[Conversions.ToInteger(ComboBox8.SelectedItem) - 1] * num6, 0)));
-            TextBox25.Text = Strings.FormatNumber(num5, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
-            TextBox21.Text = Strings.FormatNumber(Math.Round(checked(Conversions.ToInteger(TextBox19.Text) + num5) * (Conversions.ToInteger(ComboBox9.SelectedItem) / 100.0), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
-            TextBox26.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox19.Text) + num5 + Conversions.ToInteger(TextBox21.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            // example, a count of 3 gives 3.2149 * pece.
+            int pecePovysadbova = checked((int)Math.Round(soucet[Conversions.ToInteger(ComboBox8.SelectedItem) - 1] * pece));
+            TextBox25.Text = Strings.FormatNumber(pecePovysadbova, 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            TextBox21.Text = Strings.FormatNumber(Math.Round(checked(Conversions.ToInteger(TextBox19.Text) + pecePovysadbova) * (Conversions.ToInteger(ComboBox9.SelectedItem) / 100.0), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            TextBox26.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox19.Text) + pecePovysadbova + Conversions.ToInteger(TextBox21.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
 
             // Entry n-1 is 1.07^n. For example, entry 1 is 1.07 * 1.07 = 1.1449. It is indexed
-            // 1-based, so a count of 0 must not reach it (see the check at 399).
-            double[] array2 = {
+            // 1-based, so a count of 0 must not reach it (see the ComboBox10 check below).
+            double[] mocnina = {
                 1.07, 1.1449, 1.225, 1.3108, 1.4026, 1.5007, 1.6058, 1.7182, 1.8385, 1.9672,
                 2.1049, 2.2522, 2.4098, 2.5785, 2.759, 2.9522, 3.1588, 3.3799, 3.6165, 3.8697,
                 4.1406, 4.4304, 4.7405, 5.0724, 5.4274, 5.8074, 6.2139, 6.6488, 7.1143, 7.6123,
@@ -472,44 +464,41 @@ namespace Listnate_kere {
             } else {
                 // Compounds the TextBox26 value over the chosen count. TextBox28 below uses the
                 // sum table on the TextBox22 cost with the same count.
-                TextBox27.Text = Strings.FormatNumber(Math.Round(array2[checked(Conversions.ToInteger(ComboBox10.Text) - 1)] * Conversions.ToInteger(TextBox26.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
-                TextBox28.Text = Strings.FormatNumber(Math.Round(array[checked(Conversions.ToInteger(ComboBox10.Text) - 1)] * Conversions.ToInteger(TextBox22.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                TextBox27.Text = Strings.FormatNumber(Math.Round(mocnina[checked(Conversions.ToInteger(ComboBox10.Text) - 1)] * Conversions.ToInteger(TextBox26.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+                TextBox28.Text = Strings.FormatNumber(Math.Round(soucet[checked(Conversions.ToInteger(ComboBox10.Text) - 1)] * Conversions.ToInteger(TextBox22.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
                 TextBox29.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox27.Text) + Conversions.ToInteger(TextBox28.Text)), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
             }
 
             // Builds the coefficient from characters 0, 2 and 3 of texts like "1,20" and skips the
             // comma, so the result does not depend on the decimal separator. For example, "1,50"
             // gives "150" / 100 = 1.5. The text must be at least four characters long.
-            double num7 = Conversions.ToDouble(Conversions.ToString(ComboBox13.Text[0]) + Conversions.ToString(ComboBox13.Text[2]) + Conversions.ToString(ComboBox13.Text[3])) / 100.0;
-            TextBox30.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(TextBox29.Text) * num7, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            double koeficient = Conversions.ToDouble(Conversions.ToString(ComboBox13.Text[0]) + Conversions.ToString(ComboBox13.Text[2]) + Conversions.ToString(ComboBox13.Text[3])) / 100.0;
+            TextBox30.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(TextBox29.Text) * koeficient, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
             TextBox31.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(TextBox30.Text) * (Conversions.ToInteger(ComboBox14.Text) / 100.0), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
-            double num8 = Conversions.ToDouble(ComboBox15.Text);
-            TextBox32.Text = Conversions.ToString(checked(Conversions.ToInteger(TextBox30.Text) - Conversions.ToInteger(TextBox31.Text)));
-            TextBox32.Text = Strings.FormatNumber(Math.Round(Conversions.ToInteger(TextBox32.Text) * num8, 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            TextBox32.Text = Strings.FormatNumber(Math.Round(checked(Conversions.ToInteger(TextBox30.Text) - Conversions.ToInteger(TextBox31.Text)) * Conversions.ToDouble(ComboBox15.Text), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
 
             // Plants per square metre for the category. This is 6 for "P", 4 for "N", 1 for "S"
             // and "V", and 0 for any other value.
-            byte b = 0;
-            string text = kategorie;
-            if (Operators.CompareString(text, "P", false) != 0) {
-                if (Operators.CompareString(text, "N", false) == 0) {
-                    b = 4;
-                } else if (Operators.CompareString(text, "S", false) == 0) {
-                    b = 1;
-                } else if (Operators.CompareString(text, "V", false) == 0) {
-                    b = 1;
+            byte pocetNaM2 = 0;
+            if (Operators.CompareString(kategorie, "P", false) != 0) {
+                if (Operators.CompareString(kategorie, "N", false) == 0) {
+                    pocetNaM2 = 4;
+                } else if (Operators.CompareString(kategorie, "S", false) == 0) {
+                    pocetNaM2 = 1;
+                } else if (Operators.CompareString(kategorie, "V", false) == 0) {
+                    pocetNaM2 = 1;
                 }
             } else {
-                b = 6;
+                pocetNaM2 = 6;
             }
 
-            TextBox37.Text = Strings.FormatNumber(Math.Round(new decimal(checked(Conversions.ToInteger(TextBox32.Text) * b)), 0), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
+            TextBox37.Text = Strings.FormatNumber(checked(Conversions.ToInteger(TextBox32.Text) * pocetNaM2), 0, TriState.UseDefault, TriState.UseDefault, TriState.True);
 
-            // The labels change only when b is above 1, so with one plant per m² they keep their
-            // earlier text.
-            if (b > 1) {
-                Label56.Text = "Aktuální cena za 1 m2 keřů při max. počtu: " + Conversions.ToString((int)b) + " ks/m2";
-                Label59.Text = "Max. počet sazenic na 1 m2: " + Conversions.ToString((int)b) + " ks";
+            // The labels change only when pocetNaM2 is above 1, so with one plant per m² they keep
+            // their earlier text.
+            if (pocetNaM2 > 1) {
+                Label56.Text = "Aktuální cena za 1 m2 keřů při max. počtu: " + Conversions.ToString(pocetNaM2) + " ks/m2";
+                Label59.Text = "Max. počet sazenic na 1 m2: " + Conversions.ToString(pocetNaM2) + " ks";
             }
 
             // The area-based total is shown only when TextBox35 has been filled in.
@@ -529,13 +518,12 @@ namespace Listnate_kere {
 
         /// <summary>
         /// Each ComboBox17 class limits the percentages offered in ComboBox14, which is then
-        /// deducted at line 411.
+        /// deducted in Button100_Click.
         /// </summary>
-        private void ComboBox17_SelectedIndexChanged_1(object sender, EventArgs e) {
+        private void ComboBox17_SelectedIndexChanged(object sender, EventArgs e) {
             ComboBox14.Items.Clear();
             ComboBox14.Text = "";
-            int selected = ComboBox17.SelectedIndex;
-            switch (selected) {
+            switch (ComboBox17.SelectedIndex) {
                 case 0: {
                         ComboBox14.Items.Add("0");
                         break;
@@ -614,7 +602,7 @@ namespace Listnate_kere {
         private void TextBox35_TextChanged(object sender, EventArgs e) {
             double hodnota;
             if (!double.TryParse(TextBox35.Text, out hodnota)) {
-                Microsoft.VisualBasic.Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
                 TextBox35.Text = "0";
                 return;
             }
