@@ -201,17 +201,17 @@ namespace Listnate_kere
 				// attached only to the current control, and only once. Assigning null detaches it.
 				// A fresh delegate still removes the earlier one, because delegates compare equal
 				// by target and method.
-				global::System.EventHandler value2 = new global::System.EventHandler(this.Button7_Click);
+				global::System.EventHandler handler = new global::System.EventHandler(this.Button7_Click);
 				global::System.Windows.Forms.Button button = this._Button7;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._Button7 = value;
 				button = this._Button7;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -225,17 +225,17 @@ namespace Listnate_kere
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
 			{
-				global::System.EventHandler value2 = new global::System.EventHandler(this.Button8_Click);
+				global::System.EventHandler handler = new global::System.EventHandler(this.Button8_Click);
 				global::System.Windows.Forms.Button button = this._Button8;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._Button8 = value;
 				button = this._Button8;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -303,17 +303,17 @@ namespace Listnate_kere
 			{
 				// This uses the same detach-then-attach pattern as the other event-bearing
 				// controls, applied here to MouseHover.
-				global::System.EventHandler value2 = new global::System.EventHandler(this.Label50_MouseHover);
+				global::System.EventHandler handler = new global::System.EventHandler(this.Label50_MouseHover);
 				global::System.Windows.Forms.Label label = this._Label50;
 				if (label != null)
 				{
-					label.MouseHover -= value2;
+					label.MouseHover -= handler;
 				}
 				this._Label50 = value;
 				label = this._Label50;
 				if (label != null)
 				{
-					label.MouseHover += value2;
+					label.MouseHover += handler;
 				}
 			}
 		}
@@ -368,17 +368,17 @@ namespace Listnate_kere
 			{
 				// Rewiring SelectedIndexChanged here means that replacing ComboBox19 keeps exactly
 				// one subscription to ComboBox19_SelectedIndexChanged.
-				global::System.EventHandler value2 = new global::System.EventHandler(this.ComboBox19_SelectedIndexChanged);
+				global::System.EventHandler handler = new global::System.EventHandler(this.ComboBox19_SelectedIndexChanged);
 				global::System.Windows.Forms.ComboBox comboBox = this._ComboBox19;
 				if (comboBox != null)
 				{
-					comboBox.SelectedIndexChanged -= value2;
+					comboBox.SelectedIndexChanged -= handler;
 				}
 				this._ComboBox19 = value;
 				comboBox = this._ComboBox19;
 				if (comboBox != null)
 				{
-					comboBox.SelectedIndexChanged += value2;
+					comboBox.SelectedIndexChanged += handler;
 				}
 			}
 		}
@@ -459,17 +459,17 @@ namespace Listnate_kere
 			{
 				// TextChanged fires on every edit, including programmatic assignments to Text,
 				// once the handler is attached.
-				global::System.EventHandler value2 = new global::System.EventHandler(this.TextBox35_TextChanged);
+				global::System.EventHandler handler = new global::System.EventHandler(this.TextBox35_TextChanged);
 				global::System.Windows.Forms.TextBox textBox = this._TextBox35;
 				if (textBox != null)
 				{
-					textBox.TextChanged -= value2;
+					textBox.TextChanged -= handler;
 				}
 				this._TextBox35 = value;
 				textBox = this._TextBox35;
 				if (textBox != null)
 				{
-					textBox.TextChanged += value2;
+					textBox.TextChanged += handler;
 				}
 			}
 		}
@@ -545,11 +545,10 @@ namespace Listnate_kere
 			this.ComboBox2.Enabled = true;
 			this.ComboBox2.Items.Clear();
 			this.ComboBox2.Text = "";
-			string path = "";
 			// The path is relative, so it resolves against the process working directory, not
 			// against the executable's folder. Each line of the file becomes one species entry,
 			// and its position is later used as the row index into Tab1.csv.
-			path = "LK\\Seznam1.csv";
+			string path = "LK\\Seznam1.csv";
 			// If the file is missing, the constructor throws before the list is filled. A read
 			// error skips Close, leaving the file handle open until the reader is finalized.
 			global::System.IO.StreamReader streamReader = new global::System.IO.StreamReader(path);
@@ -571,38 +570,38 @@ namespace Listnate_kere
 			this.Label59.Text = ".";
 			this.ComboBox4.Items.Clear();
 			this.ComboBox4.Text = "";
-			string text = "";
-			int selectedIndex = this.ComboBox2.SelectedIndex;
+			string radek = "";
+			int zvol = this.ComboBox2.SelectedIndex;
 			// Tab1.csv is read up to the line at the same position as the chosen entry in
 			// Seznam1.csv, so both files must keep their rows in the same order. If Tab1 has fewer
 			// lines, ReadLine returns null and indexing radek3 below throws.
 			global::System.IO.StreamReader streamReader = new global::System.IO.StreamReader("LK\\Tab1.csv");
-			for (int i = 0; i <= selectedIndex; i = checked(i + 1))
+			for (int i = 0; i <= zvol; i = checked(i + 1))
 			{
-				text = streamReader.ReadLine();
+				radek = streamReader.ReadLine();
 			}
 			streamReader.Close();
-			this.radek3 = text;
-			// Fixed character positions in the row: [0] is a digit used as lhs, [2] is the listed
+			this.radek3 = radek;
+			// Fixed character positions in the row: [0] is the line of Tab1cena.csv (radekCeny), [2] is the listed
 			// growth-habit type, [4] an alternative type (or '0' for none, or 'T'), and [6] a
 			// further marker checked for 'T'. A row shorter than 5 characters throws an
 			// IndexOutOfRangeException here or below.
-			string text2 = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(this.radek3[2]);
+			string typ = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(this.radek3[2]);
 			// Site type "krajina" has no cost basis for type P. If the row offers N as an
-			// alternative, text2 is switched to N so that the next block builds the N size
-			// classes. Otherwise text2 stays "P", the next block is skipped, and ComboBox4 is left
+			// alternative, typ is switched to N so that the next block builds the N size
+			// classes. Otherwise typ stays "P", the next block is skipped, and ComboBox4 is left
 			// empty but still enabled.
-			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.ComboBox1.Text, "krajina", false) == 0) & (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) == 0))
+			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.ComboBox1.Text, "krajina", false) == 0) & (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "P", false) == 0))
 			{
 				char c = this.radek3[4];
 				// '0' in position 4 means no alternative type. Any value other than '0' or 'N'
-				// shows no message and leaves text2 as "P".
+				// shows no message and leaves typ as "P".
 				if (c != '0')
 				{
 					if (c == 'N')
 					{
 						global::Microsoft.VisualBasic.Interaction.MsgBox(this.ComboBox2.Text + " je stand. v habitualním typu: P (plazivé půdokryvné) a pro Stanovištní poměry: krajina - neexistují směrné náklady! Existuje však také v habitualním typu: N, bude proto použit.", global::Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
-						text2 = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(this.radek3[4]);
+						typ = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(this.radek3[4]);
 					}
 				}
 				else
@@ -612,17 +611,17 @@ namespace Listnate_kere
 			}
 			// This uses the non-short-circuit | operator, so both comparisons always run. It only
 			// skips the whole block for "krajina" together with an unsubstituted P.
-			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.ComboBox1.Text, "krajina", false) != 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) != 0))
+			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.ComboBox1.Text, "krajina", false) != 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "P", false) != 0))
 			{
 				// Only the first character of the row is parsed. A non-digit there makes ToInteger
 				// throw. The range 0–9 always fits the checked byte cast.
-				text = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(text[0]);
-				byte lhs = checked((byte)global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(text));
-				if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) == 0)
+				radek = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(radek[0]);
+				byte radekCeny = checked((byte)global::Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(radek));
+				if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "P", false) == 0)
 				{
 					// Rows whose leading digit is below 6 also get the smallest class 10-20. For
 					// example, a digit of 5 yields 10-20, 20-30 and 30-40 for P.
-					if (lhs < 6)
+					if (radekCeny < 6)
 					{
 						this.ComboBox4.Items.Add("10-20");
 					}
@@ -640,9 +639,9 @@ namespace Listnate_kere
 						this.Label52.Text = "Byl zvolen alternativní habitualní typ: " + this.kategorie;
 					}
 				}
-				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "N", false) == 0)
+				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "N", false) == 0)
 				{
-					if (lhs < 6)
+					if (radekCeny < 6)
 					{
 						this.ComboBox4.Items.Add("10-20");
 					}
@@ -677,7 +676,7 @@ namespace Listnate_kere
 						this.ComboBox4.Items.Add("80-100");
 					}
 				}
-				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "S", false) == 0)
+				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "S", false) == 0)
 				{
 					this.ComboBox4.Items.Add("20-30");
 					this.ComboBox4.Items.Add("30-40");
@@ -693,7 +692,7 @@ namespace Listnate_kere
 						this.ComboBox4.Text = "";
 						// In this S-to-V path, a leading digit below 8 keeps the 20-30 class. A
 						// digit of 8 or 9 starts the list at 30-40.
-						if (lhs < 8)
+						if (radekCeny < 8)
 						{
 							this.ComboBox4.Items.Add("20-30");
 						}
@@ -711,7 +710,7 @@ namespace Listnate_kere
 						}
 					}
 				}
-				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "V", false) == 0)
+				else if (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "V", false) == 0)
 				{
 					this.ComboBox4.Items.Add("20-30");
 					this.ComboBox4.Items.Add("30-40");
@@ -730,7 +729,7 @@ namespace Listnate_kere
 			this.ComboBox4.Enabled = true;
 			// A listed P (also one left without sizes in "krajina") asks for an area; otherwise the
 			// chosen kategorie decides, so an N replaced by its S or V alternative counts pieces.
-			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(text2, "P", false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.kategorie, "N", false) == 0))
+			if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(typ, "P", false) == 0) | (global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.kategorie, "N", false) == 0))
 			{
 				this.Label55.Text = "Výměra (m2)";
 				this.Label56.Visible = true;
