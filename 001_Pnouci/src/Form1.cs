@@ -11,8 +11,6 @@ namespace Pnouci
 {
     public partial class Form1 : Form
     {
-        private ToolTip ToolTip1_Placeholder_Unused_Guard;
-
         internal virtual ToolTip ToolTip1
         {
             get
@@ -113,13 +111,13 @@ namespace Pnouci
                 // Without this, replacing the control would leave the old one raising the event,
                 // or attach the handler twice.
                 EventHandler handler = ComboBox14_SelectedIndexChanged;
-                var withBlock = _ComboBox14;
-                if (withBlock != null)
-                    withBlock.SelectedIndexChanged -= handler;
+                var comboBox = _ComboBox14;
+                if (comboBox != null)
+                    comboBox.SelectedIndexChanged -= handler;
                 _ComboBox14 = value;
-                withBlock = _ComboBox14;
-                if (withBlock != null)
-                    withBlock.SelectedIndexChanged += handler;
+                comboBox = _ComboBox14;
+                if (comboBox != null)
+                    comboBox.SelectedIndexChanged += handler;
             }
         }
 
@@ -402,13 +400,13 @@ namespace Pnouci
                 // Same rewiring as for ComboBox14. The handler stays attached only to the control
                 // currently assigned.
                 EventHandler handler = ComboBox13_SelectedIndexChanged;
-                var withBlock = _ComboBox13;
-                if (withBlock != null)
-                    withBlock.SelectedIndexChanged -= handler;
+                var comboBox = _ComboBox13;
+                if (comboBox != null)
+                    comboBox.SelectedIndexChanged -= handler;
                 _ComboBox13 = value;
-                withBlock = _ComboBox13;
-                if (withBlock != null)
-                    withBlock.SelectedIndexChanged += handler;
+                comboBox = _ComboBox13;
+                if (comboBox != null)
+                    comboBox.SelectedIndexChanged += handler;
             }
         }
 
@@ -439,11 +437,10 @@ namespace Pnouci
             {
                 ComboBox2.Items.Clear();
                 ComboBox2.Text = "";
-                string radek1 = "";
-                radek1 = @"PN\Seznam1.csv";
                 // The relative path resolves against the current directory. Button6_Click restores
                 // that directory after saving for this reason.
-                StreamReader cteni1 = new StreamReader(radek1);
+                string path = @"PN\Seznam1.csv";
+                StreamReader cteni1 = new StreamReader(path);
                 while (!cteni1.EndOfStream)
                 {
                     ComboBox2.Items.Add(cteni1.ReadLine());
@@ -469,7 +466,7 @@ namespace Pnouci
             // Reads lines 0 to zvol, so radek ends up as the line at the list's selected index.
             // Tab1.csv must therefore have the same line order as Seznam1.csv, one line per
             // species. An index of -1 skips the loop and leaves radek empty.
-            for (int i = 0, loopTo = zvol; i <= loopTo; i++)
+            for (int i = 0; i <= zvol; i++)
                 radek = cteni.ReadLine();
             cteni.Close();
             // Keeps the whole line in the field radek3 for later steps, while radek is reduced to
@@ -554,47 +551,45 @@ namespace Pnouci
         /// </summary>
         private void Button2_Click(object sender, System.EventArgs e)
         {
-            // ComboBox4.Text must equal one of the habitatC strings exactly, or no price is found
+            // ComboBox4.Text must equal one of the velikosti strings exactly, or no price is found
             // below.
-            var habit = ComboBox4.Text;
-            var habitatC = new[] { "20-30", "30-40", "40-60", "60 a více" };
+            var velikost = ComboBox4.Text;
+            var velikosti = new[] { "20-30", "30-40", "40-60", "60 a více" };
             string radek = "";
             string radek2 = "";
             int zvol = ComboBox2.SelectedIndex;
             var cteni1 = new StreamReader(@"PN\Tab1.csv");
             var cteni2 = new StreamReader(@"PN\Tab1cena.csv");
-            for (int i = 0, loopTo = zvol; i <= loopTo; i++)
+            for (int i = 0; i <= zvol; i++)
                 radek = cteni1.ReadLine();
             ComboBox8.Items.Clear();
             ComboBox8.Text = "";
             // Character 8 sets the upper bound of ComboBox8. When it is "0", character 6 is used
             // instead. ToByte on a non-digit character throws.
-            var maxPrts = Conversions.ToString(radek[8]);
-            if (Operators.CompareString(maxPrts, "0", false) == 0)
-                maxPrts = Conversions.ToString(radek[6]);
-            var loopTo1 = Conversions.ToByte(maxPrts);
+            var maxPovysadbove = Conversions.ToString(radek[8]);
+            if (Operators.CompareString(maxPovysadbove, "0", false) == 0)
+                maxPovysadbove = Conversions.ToString(radek[6]);
             // Offers 1..max. For example, a max of 3 gives "1", "2" and "3".
-            for (byte i = 1, loopTo2 = loopTo1; i <= loopTo2; i++)
+            for (byte i = 1; i <= Conversions.ToByte(maxPovysadbove); i++)
                 ComboBox8.Items.Add(Conversions.ToString(i));
             ComboBox10.Items.Clear();
             ComboBox10.Text = "";
-            var maxVarC = "";
+            var maxUdrzovaci = "";
             // Unlike the lines above, this reads by ';'-separated field rather than by character
             // position. Field 6 is used unless it is "0", in which case field 5 is used.
             var rdk = radek.Split(';');
             if (Operators.CompareString(rdk[6], "0", false) == 0)
             {
-                maxVarC = rdk[5];
+                maxUdrzovaci = rdk[5];
             }
             else
             {
-                maxVarC = rdk[6];
+                maxUdrzovaci = rdk[6];
             }
 
-            var loopTo3 = Conversions.ToByte(maxVarC);
             // Starts at 0, so ComboBox10 has max+1 entries. For example, a max of 2 gives "0", "1"
             // and "2".
-            for (byte i = 0, loopTo4 = loopTo3; i <= loopTo4; i++)
+            for (byte i = 0; i <= Conversions.ToByte(maxUdrzovaci); i++)
                 ComboBox10.Items.Add(Conversions.ToString(i));
             radek3 = radek;
             // Character 0 is the base price group. Character 2 is an alternative group, and "0"
@@ -616,22 +611,17 @@ namespace Pnouci
 
             // Group g reads g lines, so radek2 is line g of Tab1cena.csv, counted from 1. For
             // example, group 3 makes the loop run for i = 0, 1, 2 and keeps the third line.
-            var loopTo5 = (int)Math.Round(Conversions.ToDouble(radek) - 1d);
-            for (int i = 0, loopTo6 = loopTo5; i <= loopTo6; i++)
+            for (int i = 0; i <= Conversions.ToInteger(radek) - 1; i++)
                 radek2 = cteni2.ReadLine();
             var cena = radek2.Split(';');
             var cenaS = "";
+            // Column i of the price line belongs to size class velikosti[i]. For example,
+            // "40-60" picks cena[2]. If the chosen size text matches no entry, cenaS stays
+            // empty.
+            for (int i = 0; i <= Information.UBound(velikosti); i++)
             {
-                var withBlock = habitatC;
-                var loopTo7 = Information.UBound(withBlock);
-                // Column i of the price line belongs to size class habitatC[i]. For example,
-                // "40-60" picks cena[2]. If the chosen size text matches no entry, cenaS stays
-                // empty.
-                for (int i = 0, loopTo8 = loopTo7; i <= loopTo8; i++)
-                {
-                    if (Operators.CompareString(habit, habitatC[i], false) == 0)
-                        cenaS = cena[i];
-                }
+                if (Operators.CompareString(velikost, velikosti[i], false) == 0)
+                    cenaS = cena[i];
             }
 
             cteni1.Close();
@@ -706,7 +696,7 @@ namespace Pnouci
             // runs only when both are filled.
             if (!(Operators.CompareString(TextBox16.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0))
             {
-                Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                Button5_Click(sender, e);
             }
         }
 
@@ -724,7 +714,7 @@ namespace Pnouci
                 return;
             }
 
-            Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            Button5_Click(sender, e);
         }
 
         private void ComboBox12_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -777,7 +767,7 @@ namespace Pnouci
             // else TextBox16, has a value, and every other listed combo box is non-empty.
             if (!(Operators.CompareString(ComboBox19.Visible ? ComboBox19.Text : TextBox16.Text, "", false) == 0 | Operators.CompareString(ComboBox6.Text, "", false) == 0 | Operators.CompareString(ComboBox7.Text, "", false) == 0 | Operators.CompareString(ComboBox8.Text, "", false) == 0 | Operators.CompareString(ComboBox9.Text, "", false) == 0 | Operators.CompareString(ComboBox10.Text, "", false) == 0 | Operators.CompareString(ComboBox11.Text, "", false) == 0 | Operators.CompareString(ComboBox12.Text, "", false) == 0 | Operators.CompareString(ComboBox13.Text, "", false) == 0 | Operators.CompareString(ComboBox14.Text, "", false) == 0 | Operators.CompareString(ComboBox15.Text, "", false) == 0 | Operators.CompareString(ComboBox17.Text, "", false) == 0))
             {
-                Button100_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                Button100_Click(sender, e);
             }
         }
 
@@ -785,7 +775,7 @@ namespace Pnouci
         {
             // The save dialog can change the process's current directory. Restoring it keeps the
             // relative PN\ paths working afterwards.
-            string aktAdr = MyProject.Computer.FileSystem.CurrentDirectory;
+            string puvodniAdresar = MyProject.Computer.FileSystem.CurrentDirectory;
             if (ListView1.Items.Count > 0)
             {
                 if (SaveFileDialog1.ShowDialog() == DialogResult.Cancel)
@@ -799,22 +789,19 @@ namespace Pnouci
                         // Encoding.Default is the system ANSI code page. The file keeps the Czech
                         // characters as that code page represents them. The using closes the file
                         // also when a write fails.
-                        using (var citac = new StreamWriter(SaveFileDialog1.FileName, false, Encoding.Default))
+                        using (var zapis = new StreamWriter(SaveFileDialog1.FileName, false, Encoding.Default))
                         {
-                            var loopTo = ListView1.Columns.Count - 1;
-                            for (int i = 0; i <= loopTo; i++)
-                                citac.Write(ListView1.Columns[i].Text + ";");
-                            citac.WriteLine();
-                            var loopTo1 = ListView1.Items.Count - 1;
-                            for (int i = 0; i <= loopTo1; i++)
+                            for (int i = 0; i <= ListView1.Columns.Count - 1; i++)
+                                zapis.Write(ListView1.Columns[i].Text + ";");
+                            zapis.WriteLine();
+                            for (int i = 0; i <= ListView1.Items.Count - 1; i++)
                             {
-                                var loopTo2 = ListView1.Columns.Count - 1;
-                                for (int j = 0; j <= loopTo2; j++)
-                                    citac.Write(ListView1.Items[i].SubItems[j].Text + ";");
-                                citac.WriteLine();
+                                for (int j = 0; j <= ListView1.Columns.Count - 1; j++)
+                                    zapis.Write(ListView1.Items[i].SubItems[j].Text + ";");
+                                zapis.WriteLine();
                             }
 
-                            citac.Close();
+                            zapis.Close();
                         }
                     }
                     catch (Exception ex)
@@ -829,7 +816,7 @@ namespace Pnouci
             }
             else
                 Interaction.MsgBox("V tabulce není žádný záznam, není co ukládat!");
-            MyProject.Computer.FileSystem.CurrentDirectory = aktAdr;
+            MyProject.Computer.FileSystem.CurrentDirectory = puvodniAdresar;
         }
 
         /// <summary>
@@ -913,12 +900,12 @@ namespace Pnouci
 
         private void ComboBox13_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            Button5_Click(sender, e);
         }
 
         private void ComboBox14_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            Button5_Click(sender, e);
         }
 
         private void ComboBox17_SelectedIndexChanged(object sender, EventArgs e)
