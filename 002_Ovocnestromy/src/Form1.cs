@@ -477,9 +477,9 @@ namespace Ovocne_stromy
                         // gives six items, 0 to 5. A cell of 0 gives only 0, a negative value
                         // gives no items, and a non-numeric cell makes Conversions.ToInteger
                         // throw.
-                        for (int tt = Conversions.ToInteger(t[this.ComboBox2.SelectedIndex]), ttt = 0; ttt <= tt; ttt = checked(ttt + 1))
+                        for (int max = Conversions.ToInteger(t[this.ComboBox2.SelectedIndex]), rok = 0; rok <= max; rok = checked(rok + 1))
                         {
-                            this.ComboBox8.Items.Add(ttt);
+                            this.ComboBox8.Items.Add(rok);
                         }
                         break;
 
@@ -492,9 +492,9 @@ namespace Ovocne_stromy
                         break;
 
                     case 7:
-                        for (int str = Conversions.ToInteger(t[this.ComboBox2.SelectedIndex]), ttt = 0; ttt <= str; ttt = checked(ttt + 1))
+                        for (int max = Conversions.ToInteger(t[this.ComboBox2.SelectedIndex]), rok = 0; rok <= max; rok = checked(rok + 1))
                         {
-                            this.ComboBox10.Items.Add(ttt);
+                            this.ComboBox10.Items.Add(rok);
                         }
                         break;
                 }
@@ -550,17 +550,17 @@ namespace Ovocne_stromy
             // filled. Button5_Click checks the full set of inputs again itself.
             if (!((Operators.CompareString(this.TextBox16.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox9.Text, "", false) == 0)))
             {
-                this.Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                this.Button5_Click(sender, e);
             }
         }
 
         private void TextBox16_TextChanged(object sender, EventArgs e)
         {
-            double dd;
+            double hodnota;
             // Parsing uses the current culture, so the message asks for a comma as the decimal
             // separator. Negative numbers pass TryParse, even though the message asks for a
             // positive value.
-            if (!double.TryParse(this.TextBox16.Text, out dd))
+            if (!double.TryParse(this.TextBox16.Text, out hodnota))
             {
                 Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
                 // Writing "0" raises TextChanged again. That call parses successfully and so runs
@@ -569,7 +569,7 @@ namespace Ovocne_stromy
             }
             else
             {
-                this.Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                this.Button5_Click(sender, e);
             }
         }
 
@@ -579,8 +579,7 @@ namespace Ovocne_stromy
             this.ComboBox13.Text = "";
             // Each age range maps to exactly one coefficient, which rises by 0.10 per range: index
             // 0 gives 1.00 and index 3 gives 1.30.
-            int Number = this.ComboBox12.SelectedIndex;
-            switch (Number)
+            switch (this.ComboBox12.SelectedIndex)
             {
                 case 0:
                     this.ComboBox13.Items.Add("1.00");
@@ -623,7 +622,7 @@ namespace Ovocne_stromy
             // one of them is visible at a time depending on ComboBox7.
             if (!((Operators.CompareString(this.ComboBox19.Visible ? this.ComboBox19.Text : this.TextBox16.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox6.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox7.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox8.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox9.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox10.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox11.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox12.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox13.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox14.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox15.Text, "", false) == 0) | (Operators.CompareString(this.ComboBox17.Text, "", false) == 0)))
             {
-                this.Button100_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                this.Button100_Click(sender, e);
             }
         }
 
@@ -632,7 +631,7 @@ namespace Ovocne_stromy
             // The working directory is saved here and restored at the end, because the save dialog
             // can change it. The CSV loaders open files by relative "OS\" paths, so they would
             // fail if it stayed changed.
-            string dRG_PATH = Ovocne_stromy.My.MyProject.Computer.FileSystem.CurrentDirectory;
+            string puvodniAdresar = Ovocne_stromy.My.MyProject.Computer.FileSystem.CurrentDirectory;
             if (this.ListView1.Items.Count > 0)
             {
                 if (this.SaveFileDialog1.ShowDialog() == DialogResult.Cancel)
@@ -681,7 +680,7 @@ namespace Ovocne_stromy
             {
                 Interaction.MsgBox("V tabulce není žádný záznam, není co ukládat!", MsgBoxStyle.OkOnly, null);
             }
-            Ovocne_stromy.My.MyProject.Computer.FileSystem.CurrentDirectory = dRG_PATH;
+            Ovocne_stromy.My.MyProject.Computer.FileSystem.CurrentDirectory = puvodniAdresar;
         }
 
         /// <summary>
@@ -776,15 +775,15 @@ namespace Ovocne_stromy
 
         private void TextBox9_TextChanged(object sender, EventArgs e)
         {
-            double dd;
-            if (!double.TryParse(this.TextBox9.Text, out dd))
+            double hodnota;
+            if (!double.TryParse(this.TextBox9.Text, out hodnota))
             {
                 Interaction.MsgBox("Musíte zadat kladnou číselnou hodnotu! Pro desetinný oddělovač použijte čárku!", MsgBoxStyle.OkOnly, null);
                 this.TextBox9.Text = "0";
             }
             else
             {
-                this.Button5_Click(RuntimeHelpers.GetObjectValue(sender), e);
+                this.Button5_Click(sender, e);
             }
         }
 
