@@ -570,7 +570,8 @@ namespace Pnouci
             if (Operators.CompareString(maxPovysadbove, "0", false) == 0)
                 maxPovysadbove = Conversions.ToString(radek[6]);
             // Offers 1..max. For example, a max of 3 gives "1", "2" and "3".
-            for (byte i = 1; i <= Conversions.ToByte(maxPovysadbove); i++)
+            byte letPovysadbove = Conversions.ToByte(maxPovysadbove);
+            for (byte i = 1; i <= letPovysadbove; i++)
                 ComboBox8.Items.Add(Conversions.ToString(i));
             ComboBox10.Items.Clear();
             ComboBox10.Text = "";
@@ -589,7 +590,8 @@ namespace Pnouci
 
             // Starts at 0, so ComboBox10 has max+1 entries. For example, a max of 2 gives "0", "1"
             // and "2".
-            for (byte i = 0; i <= Conversions.ToByte(maxUdrzovaci); i++)
+            byte letUdrzovaci = Conversions.ToByte(maxUdrzovaci);
+            for (byte i = 0; i <= letUdrzovaci; i++)
                 ComboBox10.Items.Add(Conversions.ToString(i));
             radek3 = radek;
             // Character 0 is the base price group. Character 2 is an alternative group, and "0"
@@ -611,7 +613,8 @@ namespace Pnouci
 
             // Group g reads g lines, so radek2 is line g of Tab1cena.csv, counted from 1. For
             // example, group 3 makes the loop run for i = 0, 1, 2 and keeps the third line.
-            for (int i = 0; i <= Conversions.ToInteger(radek) - 1; i++)
+            int pocetRadku = Conversions.ToInteger(radek) - 1;
+            for (int i = 0; i <= pocetRadku; i++)
                 radek2 = cteni2.ReadLine();
             var cena = radek2.Split(';');
             var cenaS = "";

@@ -582,7 +582,7 @@ namespace Listnate_kere
 			}
 			streamReader.Close();
 			this.radek3 = radek;
-			// Fixed character positions in the row: [0] is the line of Tab1cena.csv (radekCeny), [2] is the listed
+			// Fixed character positions in the row: [0] is the price line radekCeny, [2] is the listed
 			// growth-habit type, [4] an alternative type (or '0' for none, or 'T'), and [6] a
 			// further marker checked for 'T'. A row shorter than 5 characters throws an
 			// IndexOutOfRangeException here or below.
